@@ -1,0 +1,409 @@
+using System;
+using System.Windows.Forms;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Web;
+using System.Data;
+using System.Globalization;
+
+namespace VideoCutterJoinerExpert
+{
+    public partial class frmClip : CustomForm
+    {
+        #region GetMediaInfo
+        /// <summary>
+        /// Builds a readable report and fills a MediaInfo from the player's identify output. The
+        /// path is used only for file-system facts, and fi.Length throws if the file does not
+        /// exist.
+        /// </summary>
+        private MediaInfo GetMediaInfo(string filename, string outPut)
+        {
+            MediaInfo videoInfo = new MediaInfo();
+            string info = "";
+            // Each long row of equals signs becomes "===" plus a line break, so any text that
+            // followed it on the same line starts a line of its own and can match the StartsWith
+            // tests below.
+            outPut = outPut.Replace("==========================================================================", "===\r\n");
+            System.IO.StringReader sr = new System.IO.StringReader(outPut);
+            string line = null;
+            bool ClipInfoExist = false;
+            bool moreInfo = false;
+            System.IO.FileInfo fi = new System.IO.FileInfo(filename);
+
+            info = info + Tools.J("File Information") + "\r\n\r\n";
+
+            info = info + Tools.J("Filename") + " : " + filename + "\r\n";
+            info = info + Tools.J("Extension") + " : " + System.IO.Path.GetExtension(filename) + "\r\n";
+
+            // Sizes are binary: 1,572,864 bytes gives 1536.00 KB and 1.50 MB. The "#.00" format
+            // drops the leading zero, so half a kilobyte shows as ".50".
+            decimal Length = (decimal)fi.Length / 1024;
+            decimal MBLen = Length / 1024;
+            info = info + Tools.J("File Size (KB)") + " : " + Length.ToString("#.00") + "\r\n";
+            info = info + Tools.J("File Size (MB)") + " : " + MBLen.ToString("#.00") + "\r\n";
+
+            info = info + Tools.J("Last modified") + " : " + fi.LastWriteTime.ToString() + "\r\n";
+            info = info + Tools.J("Creation Date") + " : " + fi.CreationTime.ToString() + "\r\n";
+
+            info += "\r\n\r\n";
+            bool videoInfoHeader = false;
+            bool audioInfoHeader = false;
+            bool AudioInfoStarted = false;
+            while ((line = sr.ReadLine()) != null)
+            {
+                // The audio bitrate, rate and channel branches are ignored until this line has
+                // been seen, so audio ID lines printed before the decoder opens leave no trace in
+                // the report.
+                if (line.Contains("Opening audio decoder:"))
+                {
+                    AudioInfoStarted = true;
+                }
+
+                // Each section heading is written once, at the first line that opens its section.
+                if (line.StartsWith("ID_CLIP_INFO") && !ClipInfoExist)
+                {
+                    info = info + Tools.J("Clip Info") + "\r\n\r\n";
+                    moreInfo = false;
+                    ClipInfoExist = true;
+                }
+                if (line.StartsWith("ID_VIDEO_FORMAT") && !videoInfoHeader)
+                {
+                    info = info + "\r\n" + Tools.J("Video Stream Info") + "\r\n\r\n";
+                    videoInfoHeader = true;
+                }
+                if (line.StartsWith("ID_AUDIO_FORMAT") && !audioInfoHeader)
+                {
+                    info = info + "\r\n" + Tools.J("Audio Stream Info") + "\r\n\r\n";
+                    audioInfoHeader = true;
+                    moreInfo = false;
+                }
+
+                if (line.StartsWith("ID_CLIP_INFO_NAME"))
+                {
+                    int name = line.IndexOf("=");
+                    info = info + line.Substring(name + 1) + " : ";
+                    moreInfo = false;
+                }
+                else if (line.StartsWith("ID_CLIP_INFO_N="))
+                {
+                    moreInfo = false;
+                }
+                else if (line.StartsWith("ID_CLIP_INFO_VALUE"))
+                {
+                    int name = line.IndexOf("=");
+                    info = info + line.Substring(name + 1) + "\r\n";
+                    moreInfo = true;
+                    // The continue skips the verbatim copy at the end of the loop, so the value
+                    // line is not written twice.
+                    continue;
+                }
+                else if (line.StartsWith("Load subtitles"))
+                {
+                    info = info + line + "\r\n";
+                    moreInfo = false;
+                }
+                else if (line.StartsWith("ID_DEMUXER"))
+                {
+                    int s = line.IndexOf("=");
+                    info = info + Tools.J("Demuxer") + " : " + line.Substring(s + 1) + "\r\n";
+                    moreInfo = false;
+                }
+
+                else if (line.StartsWith("VIDEO:"))
+                {
+                    string[] vinfo = line.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string FPS = "";
+                    string kbps = "";
+                    // Each value is taken from the token just before its unit word, so its
+                    // position in the line does not matter. i - 1 stays in range because token 0
+                    // begins with "VIDEO:" and never equals "fps" or "kbps".
+                    for (int i = 0; i < vinfo.Length; i++)
+                    {
+                        if (vinfo[i] == "fps")
+                        {
+                            FPS = vinfo[i - 1];
+                        }
+                        if (vinfo[i] == "kbps")
+                        {
+                            kbps = vinfo[i - 1];
+                        }
+                    }
+                    info = info + Tools.J("Video Format") + " : " + vinfo[1] + "\r\n";
+                    info = info + Tools.J("Video Size") + " : " + vinfo[2] + "\r\n";
+                    info = info + Tools.J("Video Color Depth") + " : " + vinfo[3] + "\r\n";
+                    info = info + Tools.J("Video Frames Per Second") + " : " + FPS + " fps\r\n";
+                    info = info + Tools.J("Video Bitrate") + " : " + kbps + " kbps\r\n\r\n";
+                    moreInfo = false;
+                    try
+                    {
+                        // The last three characters are dropped before parsing. A shorter or
+                        // non-numeric token leaves ColorDepth unchanged because the exception is
+                        // swallowed.
+                        decimal val = decimal.Parse(vinfo[3].Substring(0, vinfo[3].Length - 3), new CultureInfo("en-US"));
+                        videoInfo.ColorDepth = val;
+                    }
+                    catch { }
+                    // These parses sit outside any try. A VIDEO: line without an "fps" or "kbps"
+                    // token leaves the string empty, and decimal.Parse then throws out of this
+                    // method.
+                    videoInfo.FramesPerSecond = decimal.Parse(FPS, new CultureInfo("en-US"));
+                    videoInfo.Bitrate = decimal.Parse(kbps, new CultureInfo("en-US"));
+                    videoInfo.VideoFormat = vinfo[1];
+                }
+                else if (line.StartsWith("ID_VIDEO_FORMAT"))
+                {
+                    int s = line.IndexOf("=");
+                    // The codec is searched in the whole output, not the current line, and the
+                    // first occurrence wins. ID_VIDEO_CODEC= must appear followed by a newline, or
+                    // IndexOf returns -1 and the following IndexOf or Substring throws.
+                    int vcs = outPut.IndexOf("ID_VIDEO_CODEC=");
+                    int vce = outPut.IndexOf("\n", vcs);
+                    info = info + Tools.J("Video Codec") + " : " + outPut.Substring(vcs + "ID_VIDEO_CODEC=".Length, vce - vcs - "ID_VIDEO_CODEC=".Length) + "\r\n\r\n";
+                    moreInfo = false;
+                }
+
+                else if (line.StartsWith("ID_VIDEO_BITRATE"))
+                {
+                    moreInfo = false;
+                    int v = line.IndexOf("=");
+                    decimal val = decimal.Parse(line.Substring(v + 1), new CultureInfo("en-US"));
+                    decimal kb = val / 1024;
+                    decimal mb = val / 1000;
+                }
+                else if (line.StartsWith("ID_VIDEO_WIDTH"))
+                {
+                    moreInfo = false;
+                    int v = line.IndexOf("=");
+                    info = info + Tools.J("Width") + " : " + line.Substring(v + 1) + "\r\n";
+                    try
+                    {
+                        videoInfo.VideoWidth = int.Parse(line.Substring(v + 1));
+                    }
+                    catch { }
+                }
+                else if (line.StartsWith("ID_VIDEO_HEIGHT"))
+                {
+                    moreInfo = false;
+                    int v = line.IndexOf("=");
+                    info = info + Tools.J("Height") + " : " + line.Substring(v + 1) + "\r\n";
+                    try
+                    {
+                        videoInfo.VideoHeight = int.Parse(line.Substring(v + 1));
+                    }
+                    catch { }
+                }
+                else if (line.StartsWith("ID_VIDEO_FPS"))
+                {
+                    moreInfo = false;
+                    int v = line.IndexOf("=");
+                    decimal val = decimal.Parse(line.Substring(v + 1), new CultureInfo("en-US"));
+                }
+                else if (line.StartsWith("ID_VIDEO_ASPECT"))
+                {
+
+                    moreInfo = false;
+                    int v = line.IndexOf("=");
+                    info = info + Tools.J("Aspect") + " : " + line.Substring(v + 1) + ":1\r\n";
+                    videoInfo.VideoAspect = line.Substring(v + 1) + ":1";
+                }
+
+                else if (line.StartsWith("ID_AUDIO_FORMAT"))
+                {
+                    moreInfo = false;
+                    int v = line.IndexOf("=");
+                    info = info + Tools.J("Audio Format") + " : " + line.Substring(v + 1) + "\r\n";
+                    videoInfo.AudioFormat = line.Substring(v + 1);
+                    // Same rule as the video codec: the first ID_AUDIO_CODEC= in the whole output
+                    // is used, and it must exist with a newline after it.
+                    int s = outPut.IndexOf("ID_AUDIO_CODEC=");
+                    int e = outPut.IndexOf("\n", s);
+
+                    info = info + Tools.J("Audio Codec") + " : " + outPut.Substring(s + "ID_AUDIO_CODEC=".Length, e - s - "ID_AUDIO_CODEC=".Length) + "\r\n\r\n";
+
+                }
+                else if (AudioInfoStarted && line.StartsWith("ID_AUDIO_BITRATE"))
+                {
+                    moreInfo = false;
+                    int v = line.IndexOf("=");
+                    decimal val = decimal.Parse(line.Substring(v + 1), new CultureInfo("en-US"));
+                    // The bitrate arrives in bits per second and is shown in thousands, so 128000
+                    // becomes 128.0 kbps.
+                    decimal bt = val / 1000;
+                    info = info + Tools.J("Audio Bitrate (kbps)") + " : " + bt.ToString("#.0") + "\r\n";
+                    videoInfo.AudioBitrate = bt;
+                }
+                else if (AudioInfoStarted && line.StartsWith("ID_AUDIO_RATE"))
+                {
+                    moreInfo = false;
+                    int v = line.IndexOf("=");
+                    string sr1 = line.Substring(v + 1);
+                    decimal val = decimal.Parse(sr1, new CultureInfo("en-US"));
+                    info = info + Tools.J("Audio Sampling Rate (Hz)") + " : " + val.ToString("#.0") + "\r\n";
+                    videoInfo.AudioSamplingRate = val;
+                }
+                else if (AudioInfoStarted && line.StartsWith("ID_AUDIO_NCH"))
+                {
+                    moreInfo = false;
+                    int v = line.IndexOf("=");
+                    info = info + Tools.J("Number Of Channels") + " : " + line.Substring(v + 1) + "\r\n";
+                    // Only exactly "2" counts as Stereo. Any other channel count, including 6, is
+                    // recorded as Mono.
+                    if (line.Substring(v + 1) == "2")
+                    {
+                        videoInfo.Channels = "Stereo";
+                    }
+                    else
+                    {
+                        videoInfo.Channels = "Mono";
+                    }
+                }
+                else if (line.StartsWith("ID_LENGTH"))
+                {
+                    moreInfo = false;
+                    info = info + "\r\n" + Tools.J("Other Information") + "\r\n\r\n";
+                    int v = line.IndexOf("=");
+                    // The length is truncated to whole seconds, so 3725.8 is shown as 01:02:05. An
+                    // "Other Information" heading is added for every ID_LENGTH line.
+                    int seconds = (int)decimal.Parse(line.Substring(v + 1), new CultureInfo("en-US"));
+                    TimeSpan tt = (new TimeSpan(0, 0, seconds));
+
+                    info = info + Tools.J("Clip Length (time)") + " : " + tt.Hours.ToString("D2") + ":" + tt.Minutes.ToString("D2") + ":" + tt.Seconds.ToString("D2") + "\r\n";
+                }
+                else if (line.StartsWith("ID_SEEKABLE"))
+                {
+                    moreInfo = false;
+                    int v = line.IndexOf("=");
+                    // Only the exact value "1" is reported as true.
+                    info = info + Tools.J("Seekable") + " : " + (line.Substring(v + 1) == "1" ? Tools.J("True") : Tools.J("False")) + "\r\n";
+
+                }
+                else if (line.StartsWith("ID_CHAPTERS"))
+                {
+                    moreInfo = false;
+                    int v = line.IndexOf("=");
+                    info = info + Tools.J("Chapters") + " : " + line.Substring(v + 1) + "\r\n";
+
+                }
+
+                // Lines that match no prefix above are copied verbatim only while moreInfo is set.
+                // That happens only after a clip info value, and any recognised line clears it
+                // again.
+                if (moreInfo)
+                {
+                    info = info + line + "\r\n";
+                }
+            }
+
+            videoInfo.Text = info;
+            return videoInfo;
+        }
+        #endregion
+        void MskDurationLostFocus(object sender, EventArgs e)
+        {
+        }
+
+        void MsPositionBeforeSetRangeEnd(object sender, EventArgs e)
+        {
+            // The end must stay after the start. Otherwise the handler returns and nothing
+            // changes.
+            if (msPosition.Value <= ActiveMediaSegment.msSegment.RangeStart)
+            {
+                return;
+            }
+            // The active segment changes first. The main slider then mirrors the new range and
+            // seeks, the duration and end fields are refreshed from it, and the bookmark file is
+            // written last so it holds the updated range.
+            ActiveMediaSegment.msSegment.SetRangeEnd(msPosition.Value);
+            this.Invalidate();
+            Instance.msPosition.SetRangeEnd(msPosition.Value);
+            Instance.msPosition.Invalidate();
+            Instance.SeekPosition();
+            ActiveMediaSegment.mskDuration.Text = Methods.GetTimeText(ActiveMediaSegment.msSegment.RangeEnd - ActiveMediaSegment.msSegment.RangeStart);
+            ActiveMediaSegment.mskEnd.Text = Methods.GetTimeText(ActiveMediaSegment.msSegment.RangeEnd);
+            UpdateVideoEndThumbnail();
+            WriteBookmarkFile();
+        }
+        /// <summary>
+        /// One flag drives every control. Some controls are shown or hidden, and the rest are
+        /// enabled or disabled.
+        /// </summary>
+        void EnableTool(bool ena)
+        {
+            c45070eeb1dd293a5cbecbc4921b30506.Visible = ena;
+            ca817be555afd33c051363995b5894e72.Visible = ena;
+            c6594e7fb1386d844278702f855d7fa36.Visible = ena;
+            c7384b7b449f863853bf05eed5f227873.Visible = ena;
+            ca6725badde3fcd9c5939156ed892a66b.Visible = ena;
+            c5e7c6b1848459c7eb5f8c9078d10357a.Visible = ena;
+            c8fc763024debbf12a4077409ea5596c5.Visible = ena;
+            c517efa39093f15a7cf3f7f96f297892e.Visible = ena;
+            c48ffe32ad4f88a40810067fbefbaf7b0.Visible = ena;
+            cbb6cf8d2b39bef9e93a4a471032c2af6.Visible = ena;
+            c4aec9ecc35cbc0a86c1dbcbd666cfeb4.Visible = ena;
+            cd6ef9562f792f5729d9bf427706172d1.Visible = ena;
+            cf2574131e37f4cf889a31f1f2c9d41c8.Enabled = ena;
+            c93520dc17c4f944e6df05acb2e72ec8b.Enabled = ena;
+            c02d3f4e1e830554059bcc9c9afc44eea.Enabled = ena;
+            ca356a902ce4d01987c83945c71e01824.Enabled = ena;
+            c6fb6c6ecba52ca8a7f5a08bad2ce0afc.Enabled = ena;
+            c13436733dad56ddac0bda080eab1c86a.Enabled = ena;
+            c272324624cfdc1aa33c6faf48197adcd.Enabled = ena;
+            c03d832e16acccae3499f9ae5e114556f.Enabled = ena;
+            cfbe741092dde0ac17e292fef8bc9131e.Enabled = ena;
+            c1ff12b9b54c59853f08de9ca182233c1.Visible = ena;
+            c8fc763024debbf12a4077409ea5596c5.Visible = ena;
+            ca1b5646839fadcc701d86a3cdcda4e7f.Enabled = ena;
+            fplSegments.Visible = ena;
+            fplStoryboard.Visible = ena;
+            c85bb86d0be10042eb68fd201c4225a1e.Visible = ena;
+            cac8cce803b9c7a6d6e16a678ebf67cc7.Visible = ena;
+            c63f03f4981890f70502879c9c18044c2.Enabled = ena;
+            c671d3f93c33e3936637332147661f7f5.Enabled = ena;
+            c43f69fe64b98fb4971392ecb27c52ebc.Enabled = ena;
+            cd9dad8a28adb269efe21bd7a2ff57150.Enabled = ena;
+        }
+        void MsPositionBeforeSetRangeStart(object sender, EventArgs e)
+        {
+            // No comparison with RangeEnd is made here, unlike the end handler. The steps follow
+            // the same order, and the bookmark file is written last.
+            ActiveMediaSegment.msSegment.SetRangeStart(msPosition.Value);
+            this.Invalidate();
+            Instance.msPosition.SetRangeStart(msPosition.Value);
+            Instance.msPosition.Invalidate();
+            Instance.SeekPosition();
+            ActiveMediaSegment.mskDuration.Text = Methods.GetTimeText(ActiveMediaSegment.msSegment.RangeEnd - ActiveMediaSegment.msSegment.RangeStart);
+            ActiveMediaSegment.mskStart.Text = Methods.GetTimeText(ActiveMediaSegment.msSegment.RangeStart);
+            UpdateVideoThumbnail();
+            WriteBookmarkFile();
+        }
+
+        private void FrmClipDragEnter(object sender, DragEventArgs e)
+        {
+            // Only file drops are accepted. Any other data gets DragDropEffects.None, so the drop
+            // event is not raised for it.
+            if (e.Data.GetDataPresent(DataFormats.FileDrop, false))
+            {
+                c5111bf49a8af1f050ad1e52e5180a4cb = true;
+                e.Effect = DragDropEffects.All;
+            }
+            else
+            {
+                e.Effect = DragDropEffects.None;
+            }
+        }
+        private void frmClip_DragDrop(object sender, DragEventArgs e)
+        {
+            if (e.Data.GetDataPresent(DataFormats.FileDrop, false))
+            {
+                // Every dropped path goes to AddFile in drop order, with no filtering by extension
+                // in this handler.
+                string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
+                for (int i = 0; i < files.Length; i++)
+                {
+                    AddFile(files[i]);
+                }
+            }
+        }
+    }
+}

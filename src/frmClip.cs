@@ -1,0 +1,363 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Resources;
+using System.Web;
+using System.Windows.Forms;
+
+namespace VideoCutterJoinerExpert
+{
+    public partial class frmClip : CustomForm
+    {
+        /// <summary>
+        /// Advances the position by one unit, a tenth of a second given how openFile sets Maximum.
+        /// Only acts in the default state, while playing, or while repeating.
+        /// </summary>
+        private void btnStepFrame_Click(object sender, EventArgs e)
+        {
+            if (c80091ac9906d660ef342f9d3c68cd8d7 == default(MediaState) ||
+                c80091ac9906d660ef342f9d3c68cd8d7 == MediaState.Playing ||
+                c80091ac9906d660ef342f9d3c68cd8d7 == MediaState.Repeating)
+            {
+                try
+                {
+                    // At the end of the track, playback stops instead of moving past Maximum.
+                    if (msPosition.Value + 1 <= msPosition.Maximum)
+                    {
+                        msPosition.Value = msPosition.Value + 1;
+
+                        if (c80091ac9906d660ef342f9d3c68cd8d7 == MediaState.Playing)
+                        {
+                            // In single-segment play, reaching the segment end calls
+                            // mediaPlayStart again.
+                            if (c570381bc679e406c79fb69ba1e8a31f6[c39b180f3ddafae89406c1a17af427973].EndSecs <= msPosition.Value)
+                            {
+                                mediaPlayStart(null, null);
+                            }
+                        }
+                        else if (c80091ac9906d660ef342f9d3c68cd8d7 == MediaState.Repeating)
+                        {
+                            // In preview, reaching the segment end moves on to the next segment.
+                            if (c570381bc679e406c79fb69ba1e8a31f6[c39b180f3ddafae89406c1a17af427973].EndSecs <= msPosition.Value)
+                            {
+                                playNextSegment();
+                            }
+                        }
+
+                        mskPos.Text = HelperFunctions.SecondsToTimeMS((int)msPosition.Value);
+                        cd04100cc56d55876963aebc180141e3b.Text = " / " + cf02982b8a80dbd30c4381d209b2a4a63;
+                    }
+                    else
+                    {
+                        mediaStop(null, null);
+                    }
+                }
+                catch
+                {
+                }
+            }
+        }
+
+        private void tbVolume_ValueChanged(object sender, EventArgs e)
+        {
+            string pauseExtra = "";
+            // The "pausing " prefix makes mplayer run the command without leaving pause.
+            if (c80091ac9906d660ef342f9d3c68cd8d7 == MediaState.Paused) pauseExtra = "pausing ";
+
+            playerSendCommand(pauseExtra + "mute");
+        }
+
+        private void tbVolume_ValueChanging(object sender, EventArgs e)
+        {
+            string pauseExtra = "";
+            if (c80091ac9906d660ef342f9d3c68cd8d7 == MediaState.Paused) pauseExtra = "pausing ";
+
+            playerSendCommand(pauseExtra + "set_property volume " + c36868b2db3dc810d955a98351767e3ab.Value);
+        }
+
+        private void btnExit_Click(object sender, EventArgs e)
+        {
+            // Setting DialogResult closes the form when it is shown modally.
+            DialogResult = DialogResult.OK;
+        }
+
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            DialogResult = DialogResult.Cancel;
+        }
+
+        #region segment play
+
+        /// <summary>
+        /// Replaces the play list with a single segment. The position is set before starting, so
+        /// playback begins at startsecs.
+        /// </summary>
+        public void PlaySegment(int startsecs, int endsecs)
+        {
+            mediaStop(null, null);
+            c39b180f3ddafae89406c1a17af427973 = 0;
+            c570381bc679e406c79fb69ba1e8a31f6.Clear();
+            c570381bc679e406c79fb69ba1e8a31f6.Add(
+                new SegmentPlay
+                {
+                    StartSecs = startsecs,
+                    EndSecs = endsecs
+                });
+
+            msPosition.Value = startsecs;
+            mediaPlayStart(null, null);
+            // Assigned after the start call, so Playing is the state left in place.
+            c80091ac9906d660ef342f9d3c68cd8d7 = MediaState.Playing;
+        }
+
+        private void playNextSegment()
+        {
+            // The index is incremented first. The preview sets it to -1, so the first call plays
+            // segment 0.
+            c39b180f3ddafae89406c1a17af427973++;
+
+            // Past the end of the list, including an empty list, the position is left unchanged.
+            if (c39b180f3ddafae89406c1a17af427973 < c570381bc679e406c79fb69ba1e8a31f6.Count)
+            {
+                mediaStop(null, null);
+                msPosition.Value = c570381bc679e406c79fb69ba1e8a31f6[c39b180f3ddafae89406c1a17af427973].StartSecs;
+
+                mediaPlayStart(null, null);
+                c80091ac9906d660ef342f9d3c68cd8d7 = MediaState.Repeating;
+            }
+            else
+            {
+                mediaPlayStart(null, null);
+            }
+        }
+
+        #endregion
+
+        private void btnSegmentsPreview_Click(object sender, EventArgs e)
+        {
+            c39b180f3ddafae89406c1a17af427973 = -1;
+            c570381bc679e406c79fb69ba1e8a31f6.Clear();
+
+            List<Segment> segments = new List<Segment>();
+
+            // Any other cut mode leaves the list empty, and playNextSegment then goes straight to
+            // its last branch.
+            if (CurrentCutMode == CutMode.Incude)
+            {
+                segments = getSegments();
+            }
+            else if (CurrentCutMode == CutMode.Exclude)
+            {
+                segments = createSegmentsFromExclude();
+            }
+
+            for (int i = 0; i < segments.Count; i++)
+            {
+                c570381bc679e406c79fb69ba1e8a31f6.Add(
+                    new SegmentPlay
+                    {
+                        StartSecs = segments[i].RangeStart,
+                        EndSecs = segments[i].RangeEnd
+                    });
+            }
+
+            playNextSegment();
+        }
+
+        #region menu handling function
+
+
+        private void menuStrip1_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
+        {
+        }
+
+
+        private void mnuMediaFileExit_Click(object sender, EventArgs e)
+        {
+            Application.Exit();
+        }
+
+        private void showHelpToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            frmAbout aboutFrm = new frmAbout();
+            DialogResult result = aboutFrm.ShowDialog();
+        }
+
+        private void uninstallWizardToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            frmUninstallQuestionnaire frm = new frmUninstallQuestionnaire(false);
+            frm.ShowDialog();
+        }
+
+        private void twitterLinkLabel_LinkClicked(object sender, EventArgs e)
+        {
+            // Starting a URL opens it in the default browser through the shell.
+            Process.Start("http://www.twitter.com/ExampleVendor");
+        }
+
+        private void linkLabel1_LinkClicked(object sender, EventArgs e)
+        {
+            Process p = Process.Start("http://www.vendor.example");
+        }
+
+
+        private void linkLabel2_LinkClicked(object sender, EventArgs e)
+        {
+            Process p = Process.Start(Module.DownloadURL);
+        }
+
+        private void openFile(string path)
+        {
+            try
+            {
+                setControlState(true);
+
+                this.Cursor = Cursors.WaitCursor;
+
+                fplSegments.Controls.Clear();
+
+                Process process = new Process();
+                process.StartInfo.FileName = "mplayer ";
+                process.StartInfo.CreateNoWindow = true;
+                // Shell execution must be off for standard input and output to be redirected.
+                process.StartInfo.UseShellExecute = false;
+                process.StartInfo.RedirectStandardInput = true;
+                process.StartInfo.RedirectStandardOutput = true;
+                // -frames 0 with null audio and video outputs makes mplayer only print its
+                // -identify properties and exit. The path is quoted so that spaces in it survive.
+                process.StartInfo.Arguments = " -ao null -vo null -frames 0 -identify " +
+                                              '"' + path + '"';
+
+                process.Start();
+
+                process.WaitForExit();
+
+                string result = process.StandardOutput.ReadToEnd();
+
+                MediaInfo videoi = CheckMediaInfo(path, result);
+
+                // A width of zero from CheckMediaInfo marks the file as unsupported. Controls are
+                // switched back off before leaving.
+                if (videoi.VideoWidth == 0)
+                {
+                    Module.ShowMessage("Unsupported File Type !");
+                    setControlState(false);
+
+                    return;
+                }
+
+
+                int j = result.IndexOf("ID_LENGTH=");
+
+                if (j > 0)
+                {
+                    // Skips the ten characters of "ID_LENGTH=" so that the value starts at j.
+                    j = j + 10;
+                    // The value runs up to the carriage return that ends its output line.
+                    int j1 = result.IndexOf("\r", j);
+                    string val = result.Substring(j, j1 - j);
+                    int nSep = val.LastIndexOf(".");
+                    // Length is kept in tenths of a second, and only the first digit after the
+                    // point is used. For "ID_LENGTH=125.48" this gives 125 seconds and 4 tenths:
+                    // total 1254, LengthIMSecs 400, shown as 00:02:05.4.
+                    int intSeconds = int.Parse(val.Substring(0, nSep));
+                    int intMiliSec = int.Parse(val.Substring(nSep + 1, 1));
+                    int total = intSeconds*10 + intMiliSec;
+
+                    LengthTotalMSecs = total;
+                    LengthISecs = intSeconds;
+                    LengthIMSecs = intMiliSec*100;
+
+                    secs = total;
+
+                    msPosition.Value = 0;
+                    msPosition.Maximum = total;
+
+                    var ts = new TimeSpan(0, 0, 0, intSeconds, intMiliSec*100);
+                    cf02982b8a80dbd30c4381d209b2a4a63 = ts.Hours.ToString("D2") + ":" + ts.Minutes.ToString("D2") + ":" +
+                                        ts.Seconds.ToString("D2") + "." + intMiliSec;
+                }
+
+                if (!process.HasExited)
+                {
+                    process.Kill();
+                }
+
+                process.Dispose();
+
+
+                msPosition.IsForRangeSelect = true;
+                msPosition.Invalidate();
+                cb665bb2330fdbaa5c2c99582e0ebaefd.Enabled = true;
+
+                filepath = path;
+
+                mskPos.Text = HelperFunctions.SecondsToTimeMS(LengthIMSecs);
+                cd04100cc56d55876963aebc180141e3b.Text = " / " + cf02982b8a80dbd30c4381d209b2a4a63;
+
+
+                if (msPosition.Width > LengthTotalMSecs)
+                {
+                    msPosition.Maximum = LengthTotalMSecs;
+                }
+                else
+                {
+                    msPosition.Maximum = LengthTotalMSecs;
+                }
+
+                msPosition.LengthSecs = LengthTotalMSecs;
+                stopThumbnailCreation(null, null);
+                mskPos.Text = "00:00:00.0";
+                cd04100cc56d55876963aebc180141e3b.Text = " / " + cf02982b8a80dbd30c4381d209b2a4a63;
+
+
+                c3b09b4c0e98cade1f307f209d26507d8 = "\"" + path + "\"";
+                // This flag is false only while getVideoControls runs.
+                cc9ac4b3f39a57905e3e4d71bceb38d31 = false;
+                getVideoControls();
+                cc9ac4b3f39a57905e3e4d71bceb38d31 = true;
+
+                cPrimitive.Thumbnails.Clear();
+                cPrimitive.Time.Clear();
+                cPrimitive.HasImage.Clear();
+
+
+                fplStoryboard.HorizontalScroll.Value = 0;
+
+                Zoom();
+                GC.Collect();
+
+                cb665bb2330fdbaa5c2c99582e0ebaefd.Enabled = true;
+
+                cc9ac4b3f39a57905e3e4d71bceb38d31 = true;
+                msPosition.Invalidate();
+                Invalidate();
+            }
+            finally
+            {
+                // Runs on every exit, including the early return for unsupported files, so the
+                // wait cursor is always cleared.
+                this.Cursor = null;
+            }
+        }
+
+        private void buttonOpenClick(object sender, EventArgs e)
+        {
+            c859aa9e1ebe29bcc0e6fe1e27339de15.Filter = Module.OpenFilesFilter;
+            c859aa9e1ebe29bcc0e6fe1e27339de15.Multiselect = false;
+            // Cleared so the dialog opens with no preselected name. With Multiselect off, FileName
+            // holds the single choice.
+            c859aa9e1ebe29bcc0e6fe1e27339de15.FileName = "";
+            if (c859aa9e1ebe29bcc0e6fe1e27339de15.ShowDialog() == DialogResult.OK)
+            {
+                openFile(c859aa9e1ebe29bcc0e6fe1e27339de15.FileName);
+                // The path label is set after openFile returns, even when the file was rejected as
+                // unsupported.
+                c46ac0d35624d8325ad86a3d5dd2e714d.Text = c859aa9e1ebe29bcc0e6fe1e27339de15.FileName;
+            }
+        }
+        #endregion
+    }
+}
