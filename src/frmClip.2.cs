@@ -6,6 +6,7 @@ using System.IO;
 using System.Web;
 using System.Data;
 using System.Globalization;
+using System.Collections.Generic;
 
 namespace VideoCutterJoinerExpert
 {
@@ -299,6 +300,100 @@ namespace VideoCutterJoinerExpert
             return videoInfo;
         }
         #endregion
+        #region segments
+
+        /// <summary>The segment that the position bar's range edits; setting it shows its range there.</summary>
+        public MediaSegment ActiveMediaSegment
+        {
+            get { return activeMediaSegment; }
+            set
+            {
+                activeMediaSegment = value;
+                foreach (Control c in fplSegments.Controls)
+                {
+                    c.BackColor = c == value ? Color.FromArgb(192, 192, 255) : SystemColors.Control;
+                }
+                msPosition.SetRangeStart(value.msSegment.RangeStart);
+                msPosition.SetRangeEnd(value.msSegment.RangeEnd);
+                msPosition.Invalidate();
+            }
+        }
+
+        private string BookmarkFile
+        {
+            get { return filepath + ".bookmarks"; }
+        }
+
+        /// <summary>
+        /// Builds the segment list of the opened video: the segments of its bookmark file, or one
+        /// segment over the whole video. The first becomes the active segment.
+        /// </summary>
+        private void getVideoControls()
+        {
+            mediaStop(null, null);
+            fplSegments.Controls.Clear();
+            if (File.Exists(BookmarkFile))
+            {
+                foreach (string line in File.ReadAllLines(BookmarkFile))
+                {
+                    string[] range = line.Split(' ');
+                    int start, end;
+                    if (range.Length == 2 && int.TryParse(range[0], out start) && int.TryParse(range[1], out end) &&
+                        start >= 0 && start < end && end <= LengthTotalMSecs)
+                    {
+                        AddSegment(start, end);
+                    }
+                }
+            }
+            if (fplSegments.Controls.Count == 0)
+            {
+                AddSegment(0, LengthTotalMSecs);
+            }
+            ActiveMediaSegment = (MediaSegment)fplSegments.Controls[0];
+            UpdateVideoThumbnail();
+        }
+
+        private MediaSegment AddSegment(int start, int end)
+        {
+            MediaSegment segment = new MediaSegment(LengthTotalMSecs, start, end);
+            segment.mskDuration.LostFocus += MskDurationLostFocus;
+            fplSegments.Controls.Add(segment);
+            return segment;
+        }
+
+        /// <summary>Adds a segment after the last one, to the end of the video, and makes it active.</summary>
+        private void btnAddSegment_Click(object sender, EventArgs e)
+        {
+            MediaSegment last = (MediaSegment)fplSegments.Controls[fplSegments.Controls.Count - 1];
+            ActiveMediaSegment = AddSegment(last.msSegment.RangeEnd, LengthTotalMSecs);
+            fplSegments.ScrollControlIntoView(ActiveMediaSegment);
+            WriteBookmarkFile();
+        }
+
+        private void UpdateVideoThumbnail()
+        {
+            ShowFrame(ActiveMediaSegment.msSegment.RangeStart);
+        }
+
+        private void UpdateVideoEndThumbnail()
+        {
+            ShowFrame(ActiveMediaSegment.msSegment.RangeEnd);
+        }
+
+        /// <summary>Writes the segments, a line "start end" in tenths each, beside the video.</summary>
+        private void WriteBookmarkFile()
+        {
+            if (!cc9ac4b3f39a57905e3e4d71bceb38d31) return;
+            List<string> lines = new List<string>();
+            foreach (MediaSegment segment in fplSegments.Controls)
+            {
+                lines.Add(segment.msSegment.RangeStart + " " + segment.msSegment.RangeEnd);
+            }
+            File.WriteAllLines(BookmarkFile, lines);
+        }
+
+        #endregion
+
         void MskDurationLostFocus(object sender, EventArgs e)
         {
         }

@@ -5,6 +5,7 @@ using System.IO;
 using System.Windows.Forms;
 using VideoCutterJoinerExpert.Properties;
 using System.Diagnostics;
+using System.Runtime.InteropServices;
 using MediaSlider;
 
 
@@ -163,6 +164,49 @@ namespace VideoCutterJoinerExpert
                 c6fb6c6ecba52ca8a7f5a08bad2ce0afc.Text = CUtils.Translate("Cut Video");
             }
 
+        }
+
+        const uint ES_CONTINUOUS = 0x80000000;
+        const uint ES_SYSTEM_REQUIRED = 0x00000001;
+
+        [DllImport("kernel32.dll")]
+        static extern uint SetThreadExecutionState(uint flags);
+
+        /// <summary>Asks the system to stay awake while a job runs; the request may go unheard.</summary>
+        private void PreventSleep()
+        {
+            try
+            {
+                SetThreadExecutionState(ES_CONTINUOUS | ES_SYSTEM_REQUIRED);
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        /// <summary>The after-finish items work like a radio group.</summary>
+        private void tsbWhenFinished_Click(object sender, EventArgs e)
+        {
+            foreach (ToolStripMenuItem item in c23a0976a6e40f994793b80e589061d31.DropDownItems)
+            {
+                item.Checked = item == sender;
+            }
+        }
+
+        /// <summary>Ends the player, the converter and the storyboard thread, and deletes the temp files.</summary>
+        private void CleanupOnClose()
+        {
+            mediaStop(null, null);
+            stopThumbnailCreation(null, null);
+            if (c180d217fc872589aefd815684b873116 || c338805e5b541c61d5e7b2cfff72b8fc0)
+            {
+                tsbAbort_Click(null, null);
+            }
+            string pid = Process.GetCurrentProcess().Id.ToString();
+            foreach (string file in Directory.GetFiles(Path.GetTempPath(), "*-" + pid + "*.jpg"))
+            {
+                File.Delete(file);
+            }
         }
 
         /// <summary>

@@ -252,7 +252,7 @@ namespace VideoCutterJoinerExpert
             return listSegments;
         }
 
-        private List<Segment> generateSegmentsList()
+        internal List<Segment> generateSegmentsList()
         {
             if (this.CurrentCutMode == CutMode.Incude)
                 return getSegments();
@@ -435,6 +435,133 @@ namespace VideoCutterJoinerExpert
             return gr;
         }
 
+        private GetCutArgsResult GetCutArgs()
+        {
+            return getCutArgumentsResult();
+        }
+
+        #region storyboard
+
+        /// <summary>The zoom menu's intervals in milliseconds, in its order.</summary>
+        static readonly int[] ZoomIntervals = { 30000, 10000, 5000, 1000, 100, 10 };
+
+        /// <summary>More thumbnails than this make the storyboard zoom out.</summary>
+        const int MaxThumbnails = 2000;
+
+        private int FirstVisibleControlInd
+        {
+            get { return fplStoryboard.HorizontalScroll.Value / (StoryboardThumbnail.ThumbWidth + 4); }
+        }
+
+        private int LastVisibleControlInd
+        {
+            get { return (fplStoryboard.HorizontalScroll.Value + fplStoryboard.ClientSize.Width) / (StoryboardThumbnail.ThumbWidth + 4) + 1; }
+        }
+
+        /// <summary>One thumbnail for each interval over the length (tenths), the last one partly filled.</summary>
+        internal static int ThumbnailCount(int lengthTenths, int interval)
+        {
+            return (int)((lengthTenths * 100L + interval - 1) / interval);
+        }
+
+        /// <summary>Rebuilds the storyboard for the checked interval; a thread adds the thumbnails and fills them.</summary>
+        private void Zoom()
+        {
+            stopThumbnailCreation(null, null);
+            fplStoryboard.Controls.Clear();
+            cPrimitive.Time.Clear();
+            cPrimitive.HasImage.Clear();
+            if (filepath == null) return;
+            int interval = A.gs_user_dict.cgStoryBoardThumbSampleInterval;
+            int count = ThumbnailCount(LengthTotalMSecs, interval);
+            for (int i = 0; i < count; i++)
+            {
+                cPrimitive.Time.Add(i * interval);
+                cPrimitive.HasImage.Add(false);
+            }
+            string video = filepath;
+            thumbnailThread = new Thread(delegate () { createThumbnails(video, interval); });
+            thumbnailThread.IsBackground = true;
+            thumbnailThread.Start();
+        }
+
+        private void createThumbnails(string video, int interval)
+        {
+            int count = cPrimitive.Time.Count;
+            if (count > MaxThumbnails)
+            {
+                ZoomOut();
+                return;
+            }
+            SetFormCursor(Cursors.WaitCursor);
+            ClearThumbControls();
+            SuspendThumbLayout();
+            List<StoryboardThumbnail> thumbs = new List<StoryboardThumbnail>();
+            for (int i = 0; i < count; i++)
+            {
+                thumbs.Add(new StoryboardThumbnail(cPrimitive.Time[i]));
+                AddThumbControl(thumbs[i]);
+            }
+            fplStoryboard.BeginInvoke((MethodInvoker)delegate { fplStoryboard.ResumeLayout(true); });
+            SetHScrollValue(0);
+            SetFormCursor(Cursors.Default);
+
+            string image = Path.Combine(Path.GetTempPath(), "thumb-" + Process.GetCurrentProcess().Id + ".jpg");
+            // Fills the thumbnails between the left and right edges, again as the user scrolls.
+            while (!stopThumbnails)
+            {
+                List<StoryboardThumbnail> edges = getBeginEndControl();
+                int first = edges[0] != null ? edges[0].Time / interval : 0;
+                int last = edges[1] != null ? edges[1].Time / interval : count - 1;
+                for (int i = first; i <= last && !stopThumbnails; i++)
+                {
+                    if (cPrimitive.HasImage[i]) continue;
+                    Image frame;
+                    if (!cPrimitive.Thumbnails.TryGetValue(cPrimitive.Time[i], out frame))
+                    {
+                        Shared.GrabFrame(video, cPrimitive.Time[i], image, StoryboardThumbnail.ThumbWidth + "x72");
+                        frame = Shared.LoadImage(image);
+                        cPrimitive.Thumbnails[cPrimitive.Time[i]] = frame;
+                    }
+                    StoryboardThumbnail thumb = thumbs[i];
+                    fplStoryboard.BeginInvoke((MethodInvoker)delegate { thumb.Image = frame; });
+                    cPrimitive.HasImage[i] = true;
+                }
+                PerformThumbLayout();
+                Thread.Sleep(200);
+            }
+        }
+
+        /// <summary>Stops the storyboard thread, letting the window run what it asked of it meanwhile.</summary>
+        private void stopThumbnailCreation(object sender, EventArgs e)
+        {
+            if (thumbnailThread == null) return;
+            stopThumbnails = true;
+            while (thumbnailThread.IsAlive)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            thumbnailThread = null;
+            stopThumbnails = false;
+        }
+
+        /// <summary>Stops the storyboard; an item of the zoom menu is checked alone and its interval shown.</summary>
+        private void prepareZoom_Click(object sender, EventArgs e)
+        {
+            stopThumbnailCreation(null, null);
+            ToolStripMenuItem item = sender as ToolStripMenuItem;
+            if (item == null) return;
+            foreach (ToolStripMenuItem mnu in cmsZoom.Items)
+            {
+                mnu.Checked = mnu == item;
+            }
+            A.gs_user_dict.cgStoryBoardThumbSampleInterval = ZoomIntervals[cmsZoom.Items.IndexOf(item)];
+            Zoom();
+        }
+
+        #endregion
+
         private void msPosition_PositionChanged(object sender, EventArgs e)
         {
             // The flag keeps changes made while updating the display and seeking from re-entering
@@ -469,17 +596,25 @@ namespace VideoCutterJoinerExpert
         private void tsbtnClipExcludeMode_Click(object sender, EventArgs e)
         {
             CurrentCutMode = CutMode.Exclude;
-            tsbtnClipIncludeMode.BackColor = Color.FromArgb(192, 192, 255);
-            tsbtnClipExcludeMode.BackColor = Color.Transparent;
+            tsbtnClipExcludeMode.BackColor = Color.FromArgb(192, 192, 255);
+            tsbtnClipIncludeMode.BackColor = Color.Transparent;
             toolStripButtonSpecifySave.BackColor = Color.Transparent;
         }
 
         private void tsbtnClipIncludeMode_Click(object sender, EventArgs e)
         {
             CurrentCutMode = CutMode.Incude;
-            tsbtnClipExcludeMode.BackColor = Color.FromArgb(192, 192, 255);
-            tsbtnClipIncludeMode.BackColor = Color.Transparent;
+            tsbtnClipIncludeMode.BackColor = Color.FromArgb(192, 192, 255);
+            tsbtnClipExcludeMode.BackColor = Color.Transparent;
             toolStripButtonSpecifySave.BackColor = Color.Transparent;
+        }
+
+        private void toolStripButtonSpecifySave_Click(object sender, EventArgs e)
+        {
+            CurrentCutMode = CutMode.Silence;
+            toolStripButtonSpecifySave.BackColor = Color.FromArgb(192, 192, 255);
+            tsbtnClipIncludeMode.BackColor = Color.Transparent;
+            tsbtnClipExcludeMode.BackColor = Color.Transparent;
         }
        
         private void btnZoomIn_Click(object sender, EventArgs e)

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Resources;
 using System.Web;
@@ -11,6 +13,183 @@ namespace VideoCutterJoinerExpert
 {
     public partial class frmClip : CustomForm
     {
+        public frmClip()
+        {
+            InitializeComponent();
+            setControlState(false);
+            // The checked after-finish and priority items of the last run.
+            int finished = Properties.Settings.Default.WhenFinishedIndex;
+            if (finished >= 0 && finished < c23a0976a6e40f994793b80e589061d31.DropDownItems.Count)
+            {
+                ((ToolStripMenuItem)c23a0976a6e40f994793b80e589061d31.DropDownItems[finished]).Checked = true;
+            }
+            int priority = Properties.Settings.Default.ThreadPriorityLevelIndex;
+            if (priority >= 0 && priority < c792aaf892738120994403d9ebd54e9aa.DropDownItems.Count)
+            {
+                tsbPriority_Click(c792aaf892738120994403d9ebd54e9aa.DropDownItems[priority], EventArgs.Empty);
+            }
+        }
+
+        #region player
+
+        private bool PlayerRunning
+        {
+            get { return player != null && !player.HasExited; }
+        }
+
+        /// <summary>
+        /// Play starts mplayer in slave mode at the position, its picture drawn into the video
+        /// area; while playing it pauses, while paused it plays on. A click on Play plays from the
+        /// position to the end.
+        /// </summary>
+        private void mediaPlayStart(object sender, EventArgs e)
+        {
+            if (c80091ac9906d660ef342f9d3c68cd8d7 == MediaState.Playing || c80091ac9906d660ef342f9d3c68cd8d7 == MediaState.Repeating)
+            {
+                playerSendCommand("pause");
+                c80091ac9906d660ef342f9d3c68cd8d7 = MediaState.Paused;
+                tmrPlayPosition.Enabled = false;
+                return;
+            }
+            if (sender != null || c570381bc679e406c79fb69ba1e8a31f6.Count == 0)
+            {
+                c39b180f3ddafae89406c1a17af427973 = 0;
+                c570381bc679e406c79fb69ba1e8a31f6.Clear();
+                c570381bc679e406c79fb69ba1e8a31f6.Add(new SegmentPlay { StartSecs = msPosition.Value, EndSecs = msPosition.Maximum });
+            }
+            if (c80091ac9906d660ef342f9d3c68cd8d7 == MediaState.Paused && PlayerRunning)
+            {
+                playerSendCommand("pause");
+            }
+            else
+            {
+                if (filepath == null) return;
+                mediaStop(null, null);
+                player = new Process();
+                player.StartInfo.FileName = "mplayer";
+                player.StartInfo.Arguments = "-slave -quiet -nolirc -nomouseinput -noconsolecontrols -zoom -wid " +
+                    c45070eeb1dd293a5cbecbc4921b30506.Handle.ToInt64() + " -volume " + c36868b2db3dc810d955a98351767e3ab.Value +
+                    (chkMute.Checked ? " -mute yes" : "") + " -ss " + (msPosition.Value / 10.0).ToString(CultureInfo.InvariantCulture) + " " + c3b09b4c0e98cade1f307f209d26507d8;
+                player.StartInfo.UseShellExecute = false;
+                player.StartInfo.CreateNoWindow = true;
+                player.StartInfo.RedirectStandardInput = true;
+                player.StartInfo.RedirectStandardOutput = true;
+                player.StartInfo.RedirectStandardError = true;
+                player.Start();
+                player.BeginOutputReadLine();
+                player.BeginErrorReadLine();
+            }
+            c80091ac9906d660ef342f9d3c68cd8d7 = MediaState.Playing;
+            tmrPlayPosition.Enabled = true;
+        }
+
+        /// <summary>Ends the player; a click on Stop shows the still frame at the position.</summary>
+        private void mediaStop(object sender, EventArgs e)
+        {
+            tmrPlayPosition.Enabled = false;
+            c80091ac9906d660ef342f9d3c68cd8d7 = MediaState.Stopped;
+            if (player != null)
+            {
+                if (PlayerRunning)
+                {
+                    playerSendCommand("quit");
+                    if (!player.WaitForExit(1000)) player.Kill();
+                }
+                player.Dispose();
+                player = null;
+            }
+            c45070eeb1dd293a5cbecbc4921b30506.Invalidate();
+            if (sender != null) ShowFrame(msPosition.Value);
+        }
+
+        /// <summary>Sends one slave-mode command to the running player.</summary>
+        private void playerSendCommand(string command)
+        {
+            if (!PlayerRunning) return;
+            try
+            {
+                player.StandardInput.WriteLine(command);
+                player.StandardInput.Flush();
+            }
+            catch (IOException)
+            {
+            }
+        }
+
+        /// <summary>Shows the picture at the position: the player seeks, or a still frame is fetched.</summary>
+        public void SeekPosition()
+        {
+            if (PlayerRunning)
+            {
+                string pauseExtra = c80091ac9906d660ef342f9d3c68cd8d7 == MediaState.Paused ? "pausing " : "";
+                playerSendCommand(pauseExtra + "seek " + (msPosition.Value / 10.0).ToString(CultureInfo.InvariantCulture) + " 2");
+            }
+            else
+            {
+                ShowFrame(msPosition.Value);
+            }
+        }
+
+        /// <summary>Puts the frame at a position (tenths) into the video area, through ffmpeg.</summary>
+        private void ShowFrame(int tenths)
+        {
+            if (filepath == null) return;
+            string image = Path.Combine(Path.GetTempPath(), "frame-" + Process.GetCurrentProcess().Id + ".jpg");
+            currProcess = Shared.GrabFrame(filepath, tenths * 100, image, null);
+            Image frame = Shared.LoadImage(image);
+            if (frame != null)
+            {
+                c45070eeb1dd293a5cbecbc4921b30506.BackgroundImage = frame;
+            }
+        }
+
+        private void msPosition_ValueChanged(object sender, EventArgs e)
+        {
+            if (updateFromProcess) return;
+            updateTextBoxTimeDisplayFromPostion();
+            if (cdf32a01fe9d67fc602eaf1121a0e4c40) SeekPosition();
+        }
+
+        private void updateTextBoxTimeDisplayFromPostion()
+        {
+            mskPos.Text = HelperFunctions.SecondsToTimeMS(msPosition.Value);
+            cd04100cc56d55876963aebc180141e3b.Text = " / " + cf02982b8a80dbd30c4381d209b2a4a63;
+        }
+
+        #endregion
+
+        private List<Segment> createSegmentsFromExclude()
+        {
+            return getInverseSegments();
+        }
+
+        private MediaInfo CheckMediaInfo(string path, string output)
+        {
+            return GetMediaInfo(path, output);
+        }
+
+        private void setControlState(bool ena)
+        {
+            EnableTool(ena);
+        }
+
+        private void AddFile(string path)
+        {
+            AddMediaFile(path);
+        }
+
+        /// <summary>Opens a video, dropped or chosen; a drop from another program activates the window.</summary>
+        internal void AddMediaFile(string path)
+        {
+            openFile(path);
+            c46ac0d35624d8325ad86a3d5dd2e714d.Text = path;
+            if (c5111bf49a8af1f050ad1e52e5180a4cb)
+            {
+                c5111bf49a8af1f050ad1e52e5180a4cb = false;
+                Activate();
+            }
+        }
+
         /// <summary>
         /// Advances the position by one unit, a tenth of a second given how openFile sets Maximum.
         /// Only acts in the default state, while playing, or while repeating.
@@ -219,7 +398,7 @@ namespace VideoCutterJoinerExpert
                 fplSegments.Controls.Clear();
 
                 Process process = new Process();
-                process.StartInfo.FileName = "mplayer ";
+                process.StartInfo.FileName = "mplayer";
                 process.StartInfo.CreateNoWindow = true;
                 // Shell execution must be off for standard input and output to be redirected.
                 process.StartInfo.UseShellExecute = false;
@@ -255,8 +434,8 @@ namespace VideoCutterJoinerExpert
                 {
                     // Skips the ten characters of "ID_LENGTH=" so that the value starts at j.
                     j = j + 10;
-                    // The value runs up to the carriage return that ends its output line.
-                    int j1 = result.IndexOf("\r", j);
+                    // The value runs up to the line feed that ends its output line.
+                    int j1 = result.IndexOf("\n", j);
                     string val = result.Substring(j, j1 - j);
                     int nSep = val.LastIndexOf(".");
                     // Length is kept in tenths of a second, and only the first digit after the

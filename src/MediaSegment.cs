@@ -1,0 +1,48 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace VideoCutterJoinerExpert
+{
+    /// <summary>
+    /// One marked segment in the segment list: its own slider showing the range within the whole
+    /// length, and its start, end and duration. A click makes it the active segment.
+    /// </summary>
+    public class MediaSegment : UserControl
+    {
+        public global::MediaSlider.MediaSlider msSegment = new global::MediaSlider.MediaSlider();
+        public MaskedTextBox mskStart = new MaskedTextBox();
+        public MaskedTextBox mskEnd = new MaskedTextBox();
+        public MaskedTextBox mskDuration = new MaskedTextBox();
+
+        public MediaSegment(int length, int start, int end)
+        {
+            Size = new Size(350, 54);
+            BorderStyle = BorderStyle.FixedSingle;
+            msSegment.IsForRangeSelect = true;
+            msSegment.Maximum = length;
+            msSegment.LengthSecs = length;
+            msSegment.SetRangeStart(start);
+            msSegment.SetRangeEnd(end);
+            msSegment.SetBounds(2, 2, 344, 18);
+            Controls.Add(msSegment);
+            AddField(CUtils.Translate("Start"), mskStart, 2, start);
+            AddField(CUtils.Translate("End"), mskEnd, 118, end);
+            AddField(CUtils.Translate("Duration"), mskDuration, 234, end - start);
+            foreach (Control c in Controls) c.Click += delegate { frmClip.Instance.ActiveMediaSegment = this; };
+            Click += delegate { frmClip.Instance.ActiveMediaSegment = this; };
+        }
+
+        void AddField(string caption, MaskedTextBox box, int x, int tenths)
+        {
+            Label label = new Label();
+            label.Text = caption;
+            label.SetBounds(x, 27, 38, 18);
+            box.Mask = "00:00:00.0";
+            box.ReadOnly = true;
+            box.Text = Methods.GetTimeText(tenths);
+            box.SetBounds(x + 38, 24, 72, 20);
+            Controls.Add(label);
+            Controls.Add(box);
+        }
+    }
+}
