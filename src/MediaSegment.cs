@@ -25,22 +25,22 @@ namespace VideoCutterJoinerExpert
             msSegment.SetRangeEnd(end);
             msSegment.SetBounds(2, 2, 344, 18);
             Controls.Add(msSegment);
-            AddField(CUtils.Translate("Start"), mskStart, 2, start);
-            AddField(CUtils.Translate("End"), mskEnd, 118, end);
-            AddField(CUtils.Translate("Duration"), mskDuration, 234, end - start);
+            AddField(CUtils.Translate("Start"), mskStart, 2, 34, start);
+            AddField(CUtils.Translate("End"), mskEnd, 110, 28, end);
+            AddField(CUtils.Translate("Duration"), mskDuration, 212, 62, end - start);
             foreach (Control c in Controls) c.Click += delegate { frmClip.Instance.ActiveMediaSegment = this; };
             Click += delegate { frmClip.Instance.ActiveMediaSegment = this; };
         }
 
-        void AddField(string caption, MaskedTextBox box, int x, int tenths)
+        void AddField(string caption, MaskedTextBox box, int x, int labelWidth, int tenths)
         {
             Label label = new Label();
             label.Text = caption;
-            label.SetBounds(x, 27, 38, 18);
+            label.SetBounds(x, 27, labelWidth, 18);
             box.Mask = "00:00:00.0";
             box.ReadOnly = true;
             box.Text = Methods.GetTimeText(tenths);
-            box.SetBounds(x + 38, 24, 72, 20);
+            box.SetBounds(x + labelWidth, 24, 72, 20);
             Controls.Add(label);
             Controls.Add(box);
         }
