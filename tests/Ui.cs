@@ -109,7 +109,7 @@ namespace VideoCutter.Tests
             if (!File.Exists(path))
             {
                 Run("ffmpeg", "-v error -y -f lavfi -i testsrc=duration=" + seconds + ":size=320x240:rate=25 -f lavfi -i sine=frequency=440:duration=" +
-                    seconds + " -c:v libx264 -pix_fmt yuv420p -c:a aac -shortest \"" + path + "\"");
+                    seconds + " -c:v libx264 -g 25 -pix_fmt yuv420p -c:a aac -shortest \"" + path + "\"");
             }
             return path;
         }
