@@ -459,7 +459,7 @@ namespace VideoCutterJoinerExpert
         }
 
         /// <summary>One thumbnail for each interval over the length (tenths), the last one partly filled.</summary>
-        internal static int ThumbnailCount(int lengthTenths, int interval)
+        private static int ThumbnailCount(int lengthTenths, int interval)
         {
             return (int)((lengthTenths * 100L + interval - 1) / interval);
         }
