@@ -10,6 +10,7 @@ namespace VideoCutterJoinerExpert
         {
             Text = CUtils.ApplicationTitle;
             Font = new Font(FontFamily.GenericSansSerif, 8.25f);
+            StartPosition = FormStartPosition.CenterScreen;
         }
     }
 }

@@ -13,7 +13,6 @@ namespace VideoCutterJoinerExpert
             Text = CUtils.Translate("About");
             ClientSize = new Size(320, 120);
             FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
             MaximizeBox = MinimizeBox = false;
             Label info = new Label();
             info.Text = CUtils.ApplicationTitle + "\r\n" + CUtils.Translate("Version") + " " + Application.ProductVersion;
@@ -35,7 +34,6 @@ namespace VideoCutterJoinerExpert
         {
             Text = title;
             ClientSize = new Size(480, 260);
-            StartPosition = FormStartPosition.CenterParent;
             TextBox errors = new TextBox();
             errors.Multiline = true;
             errors.ReadOnly = true;
@@ -68,7 +66,6 @@ namespace VideoCutterJoinerExpert
             Text = CUtils.Translate(uninstalling ? "Uninstall" : "Uninstall Questionnaire");
             ClientSize = new Size(400, 220);
             FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
             Label question = new Label();
             question.Text = CUtils.Translate("Why do you want to uninstall the program?");
             question.SetBounds(12, 12, 376, 20);

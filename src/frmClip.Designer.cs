@@ -280,7 +280,6 @@ namespace VideoCutterJoinerExpert
             Controls.Add(menuStrip1);
             Controls.Add(statusStrip1);
             MainMenuStrip = menuStrip1;
-            StartPosition = FormStartPosition.CenterScreen;
             DragEnter += frmMain_DragEnter;
             DragOver += frmMain_DragOver;
             DragDrop += frmMain_DragDrop;

@@ -20,24 +20,21 @@ namespace VideoCutter.Tests
             using (frmClip form = Ui.Start())
             {
                 form.AddMediaFile(Ui.FreshCopy(60));
-                Segments.Mark(form, 0, 250);
-                Segments.Add(form, 300, 550);
+                Segments.Mark(form, 0, 290);
+                Segments.Add(form, 300, 600);
                 form.cbkJoinFiles.Checked = true;
                 Timer timer = Ui.Get<Timer>(form, "c2873e230faf683cfcb50e8871f1bba51");
                 List<char> states = new List<char>();
                 List<bool> timerOn = new List<bool>();
-                Timer clicks = new Timer { Interval = 700 };
+                Timer clicks = new Timer { Interval = 200 };
                 clicks.Tick += delegate
                 {
                     if (form.nextProcess.HasExited) return;
-                    if (states.Count < 2)
-                    {
-                        Ui.Click(null, "tsbGo_Click");
-                        Ui.Pump(100);
-                        states.Add(State(form.nextProcess.Id));
-                        timerOn.Add(timer.Enabled);
-                    }
-                    else
+                    Ui.Click(null, "tsbGo_Click");
+                    System.Threading.Thread.Sleep(50);
+                    states.Add(State(form.nextProcess.Id));
+                    timerOn.Add(timer.Enabled);
+                    if (states.Count == 2)
                     {
                         clicks.Stop();
                         Ui.Click(null, "tsbAbort_Click");

@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.Windows.Forms;
 using VideoCutterJoinerExpert;
 using Xunit;
@@ -19,6 +20,21 @@ namespace VideoCutter.Tests
                 Assert.False(Ui.Get<ToolStripButton>(form, "c6fb6c6ecba52ca8a7f5a08bad2ce0afc").Enabled);
                 Assert.False(Ui.Get<ToolStripButton>(form, "cf2574131e37f4cf889a31f1f2c9d41c8").Enabled);
             }
+        }
+
+        [Fact]
+        public void ClosingWhilePlayingEndsThePlayerAndDeletesTheFrames()
+        {
+            frmClip form = Ui.Start();
+            form.AddMediaFile(Ui.FreshCopy(10));
+            Ui.Click(form, "mediaPlayStart");
+            Ui.Pump(500);
+            int player = Ui.Get<Process>(form, "player").Id;
+
+            form.Close();
+
+            Assert.Throws<System.ArgumentException>(() => Process.GetProcessById(player));
+            Assert.Empty(System.IO.Directory.GetFiles(System.IO.Path.GetTempPath(), "frame-" + Process.GetCurrentProcess().Id + ".jpg"));
         }
     }
 }
