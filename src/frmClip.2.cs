@@ -350,6 +350,7 @@ namespace VideoCutterJoinerExpert
                 AddSegment(0, LengthTotalMSecs);
             }
             ActiveMediaSegment = (MediaSegment)fplSegments.Controls[0];
+            shownFrame = null;
             UpdateVideoThumbnail();
         }
 

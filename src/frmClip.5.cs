@@ -64,6 +64,8 @@ namespace VideoCutterJoinerExpert
 
         /// <summary>The last frame-grab process; updateFromProcess guards against re-entry.</summary>
         private Process currProcess;
+        /// <summary>The video and position of the still frame in the video area.</summary>
+        private string shownFrame;
         private bool updateFromProcess;
         private MediaSegment activeMediaSegment;
         internal CutMode CurrentCutMode = CutMode.Incude;

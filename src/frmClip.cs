@@ -130,16 +130,22 @@ namespace VideoCutterJoinerExpert
             }
         }
 
-        /// <summary>Puts the frame at a position (tenths) into the video area, through ffmpeg.</summary>
+        /// <summary>
+        /// Puts the frame at a position (tenths) into the video area, through ffmpeg; the frame
+        /// already shown is not fetched again (marking a start or end asks for it twice).
+        /// </summary>
         private void ShowFrame(int tenths)
         {
             if (filepath == null) return;
+            string key = filepath + "@" + tenths;
+            if (key == shownFrame) return;
             string image = Path.Combine(Path.GetTempPath(), "frame-" + Process.GetCurrentProcess().Id + ".jpg");
             currProcess = Shared.GrabFrame(filepath, tenths * 100, image, null);
             Image frame = Shared.LoadImage(image);
             if (frame != null)
             {
                 c45070eeb1dd293a5cbecbc4921b30506.BackgroundImage = frame;
+                shownFrame = key;
             }
         }
 
