@@ -145,22 +145,23 @@ namespace VideoCutterJoinerExpert
                         videoInfo.ColorDepth = val;
                     }
                     catch { }
-                    // These parses sit outside any try. A VIDEO: line without an "fps" or "kbps"
-                    // token leaves the string empty, and decimal.Parse then throws out of this
-                    // method.
-                    videoInfo.FramesPerSecond = decimal.Parse(FPS, new CultureInfo("en-US"));
-                    videoInfo.Bitrate = decimal.Parse(kbps, new CultureInfo("en-US"));
+                    // A VIDEO: line without an "fps" or "kbps" token leaves that value unset.
+                    if (FPS != "") videoInfo.FramesPerSecond = decimal.Parse(FPS, new CultureInfo("en-US"));
+                    if (kbps != "") videoInfo.Bitrate = decimal.Parse(kbps, new CultureInfo("en-US"));
                     videoInfo.VideoFormat = vinfo[1];
                 }
                 else if (line.StartsWith("ID_VIDEO_FORMAT"))
                 {
                     int s = line.IndexOf("=");
                     // The codec is searched in the whole output, not the current line, and the
-                    // first occurrence wins. ID_VIDEO_CODEC= must appear followed by a newline, or
-                    // IndexOf returns -1 and the following IndexOf or Substring throws.
+                    // first occurrence wins. Without an ID_VIDEO_CODEC= line no codec is shown.
                     int vcs = outPut.IndexOf("ID_VIDEO_CODEC=");
-                    int vce = outPut.IndexOf("\n", vcs);
-                    info = info + Tools.J("Video Codec") + " : " + outPut.Substring(vcs + "ID_VIDEO_CODEC=".Length, vce - vcs - "ID_VIDEO_CODEC=".Length) + "\r\n\r\n";
+                    if (vcs >= 0)
+                    {
+                        int vce = outPut.IndexOf("\n", vcs);
+                        if (vce < 0) vce = outPut.Length;
+                        info = info + Tools.J("Video Codec") + " : " + outPut.Substring(vcs + "ID_VIDEO_CODEC=".Length, vce - vcs - "ID_VIDEO_CODEC=".Length) + "\r\n\r\n";
+                    }
                     moreInfo = false;
                 }
 
@@ -216,11 +217,14 @@ namespace VideoCutterJoinerExpert
                     info = info + Tools.J("Audio Format") + " : " + line.Substring(v + 1) + "\r\n";
                     videoInfo.AudioFormat = line.Substring(v + 1);
                     // Same rule as the video codec: the first ID_AUDIO_CODEC= in the whole output
-                    // is used, and it must exist with a newline after it.
+                    // is used, and none is shown when it is missing.
                     int s = outPut.IndexOf("ID_AUDIO_CODEC=");
-                    int e = outPut.IndexOf("\n", s);
-
-                    info = info + Tools.J("Audio Codec") + " : " + outPut.Substring(s + "ID_AUDIO_CODEC=".Length, e - s - "ID_AUDIO_CODEC=".Length) + "\r\n\r\n";
+                    if (s >= 0)
+                    {
+                        int e = outPut.IndexOf("\n", s);
+                        if (e < 0) e = outPut.Length;
+                        info = info + Tools.J("Audio Codec") + " : " + outPut.Substring(s + "ID_AUDIO_CODEC=".Length, e - s - "ID_AUDIO_CODEC=".Length) + "\r\n\r\n";
+                    }
 
                 }
                 else if (AudioInfoStarted && line.StartsWith("ID_AUDIO_BITRATE"))
@@ -248,15 +252,18 @@ namespace VideoCutterJoinerExpert
                     moreInfo = false;
                     int v = line.IndexOf("=");
                     info = info + Tools.J("Number Of Channels") + " : " + line.Substring(v + 1) + "\r\n";
-                    // Only exactly "2" counts as Stereo. Any other channel count, including 6, is
-                    // recorded as Mono.
+                    // "2" is Stereo and "1" is Mono; any other count, such as 6, is kept as it is.
                     if (line.Substring(v + 1) == "2")
                     {
                         videoInfo.Channels = "Stereo";
                     }
-                    else
+                    else if (line.Substring(v + 1) == "1")
                     {
                         videoInfo.Channels = "Mono";
+                    }
+                    else
+                    {
+                        videoInfo.Channels = line.Substring(v + 1);
                     }
                 }
                 else if (line.StartsWith("ID_LENGTH"))

@@ -417,9 +417,11 @@ namespace VideoCutterJoinerExpert
 
                 process.Start();
 
-                process.WaitForExit();
-
+                // The output is read before the wait, so a long report cannot fill the pipe and
+                // block the player while this waits for it to exit.
                 string result = process.StandardOutput.ReadToEnd();
+
+                process.WaitForExit();
 
                 MediaInfo videoi = CheckMediaInfo(path, result);
 
@@ -429,6 +431,7 @@ namespace VideoCutterJoinerExpert
                 {
                     Module.ShowMessage("Unsupported File Type !");
                     setControlState(false);
+                    process.Dispose();
 
                     return;
                 }
