@@ -468,8 +468,12 @@ namespace VideoCutterJoinerExpert
         }
         void MsPositionBeforeSetRangeStart(object sender, EventArgs e)
         {
-            // No comparison with RangeEnd is made here, unlike the end handler. The steps follow
-            // the same order, and the bookmark file is written last.
+            // The start must stay before the end, as in the end handler. The steps follow the
+            // same order, and the bookmark file is written last.
+            if (msPosition.Value >= ActiveMediaSegment.msSegment.RangeEnd)
+            {
+                return;
+            }
             ActiveMediaSegment.msSegment.SetRangeStart(msPosition.Value);
             this.Invalidate();
             Instance.msPosition.SetRangeStart(msPosition.Value);

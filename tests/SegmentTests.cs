@@ -6,7 +6,7 @@ namespace VideoCutter.Tests
     public class SegmentTests
     {
         [Fact]
-        public void MarkingSetsTheActiveSegmentAndAnEndBeforeTheStartIsRefused()
+        public void MarkingSetsTheActiveSegmentAndAnEndBeforeTheStartOrAStartAfterTheEndIsRefused()
         {
             using (frmClip form = Ui.Start())
             {
@@ -23,6 +23,12 @@ namespace VideoCutter.Tests
                 Ui.Call(form, "MsPositionBeforeSetRangeEnd", form.msPosition, System.EventArgs.Empty);
                 Assert.Equal(25, segment.msSegment.RangeEnd);
                 Assert.Equal("00:00:02.5", segment.mskEnd.Text);
+
+                form.msPosition.Value = 30;
+                Ui.Call(form, "MsPositionBeforeSetRangeStart", form.msPosition, System.EventArgs.Empty);
+                Assert.Equal(10, segment.msSegment.RangeStart);
+                Assert.Equal("00:00:01.0", segment.mskStart.Text);
+                Assert.Equal("10 25", System.IO.File.ReadAllText(form.filepath + ".bookmarks").Trim());
             }
         }
 
