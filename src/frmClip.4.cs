@@ -307,9 +307,9 @@ namespace VideoCutterJoinerExpert
                 int durMsDiv10 = durMs / 10;
                 int durMsMod10 = (durMs % 10);
                 
-                if (this.cbkJoinFiles.Checked && fplSegments.Controls.Count > 1)
+                if (this.cbkJoinFiles.Checked && list.Count > 1)
                 {
-                    // When several ranges are joined, each range is processed twice: once when it
+                    // When several pieces are joined, each piece is processed twice: once when it
                     // is cut to a temp file and once in the concat pass. Its length therefore
                     // counts twice toward the total.
                     gr.TotalDuration += durMs * 2;
@@ -348,9 +348,9 @@ namespace VideoCutterJoinerExpert
                 catch
                 {
                 }
-                // With joining, each cut goes to a temp file. Only a single range, or no joining,
+                // With joining, each cut goes to a temp file. Only a single piece, or no joining,
                 // writes straight to the output path.
-                if (!(cbkJoinFiles.Checked && fplSegments.Controls.Count != 1))
+                if (!(cbkJoinFiles.Checked && list.Count != 1))
                 {
                     args += " \"" + outputFilenames[i] + "\" ";
                 }
@@ -391,7 +391,7 @@ namespace VideoCutterJoinerExpert
             // The converter reads this value in microseconds, so up to 10 s of each input is
             // probed to detect its streams.
             arguments += " -analyzeduration 10000000 ";
-            if (this.cbkJoinFiles.Checked && fplSegments.Controls.Count > 1)
+            if (this.cbkJoinFiles.Checked && list.Count > 1)
             {
                 int count = this.AllTempFiles.Count;
                 for (int i = 0; i < this.AllTempFiles.Count; i++)
@@ -724,6 +724,7 @@ namespace VideoCutterJoinerExpert
                 Font fn = new Font(FontFamily.GenericSansSerif, 18);
                 SizeF szf = e.Graphics.MeasureString(A.gs_lang_dict.GetText("Drag and Drop Videos Here !"), fn);
                 e.Graphics.DrawString(A.gs_lang_dict.GetText("Drag and Drop Videos Here !"), fn, Brushes.Black, new PointF(this.Width / 2 - (int)(szf.Width / 2), this.Height / 2 - differController.Height / 2));
+                fn.Dispose();
             }
         }
 

@@ -64,6 +64,23 @@ namespace VideoCutter.Tests
         }
 
         [Fact]
+        public void ExcludeWithOneRangeJoinsTheTwoPiecesAroundIt()
+        {
+            using (frmClip form = Ui.Start())
+            {
+                form.AddMediaFile(Ui.FreshCopy(10));
+                Segments.Mark(form, 30, 80);
+                Ui.Click(null, "tsbtnClipExcludeMode_Click");
+                form.cbkJoinFiles.Checked = true;
+                GetCutArgsResult exclude = (GetCutArgsResult)Ui.Call(form, "GetCutArgs");
+
+                Assert.Equal(2, exclude.ClipArgs.Count);
+                Assert.Contains("concat=n=2:v=1:a=1", exclude.JoinArgs);
+                Assert.EndsWith("clip_joined_1.mp4\" ", exclude.JoinArgs);
+            }
+        }
+
+        [Fact]
         public void IncludeWithJoinCutsThroughTheWorkerIntoOneFile()
         {
             using (frmClip form = OpenWithTwoSegments())
