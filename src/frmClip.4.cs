@@ -468,7 +468,7 @@ namespace VideoCutterJoinerExpert
         private void Zoom()
         {
             stopThumbnailCreation(null, null);
-            fplStoryboard.Controls.Clear();
+            ClearThumbControls();
             cPrimitive.Time.Clear();
             cPrimitive.HasImage.Clear();
             if (filepath == null) return;
@@ -494,7 +494,6 @@ namespace VideoCutterJoinerExpert
                 return;
             }
             SetFormCursor(Cursors.WaitCursor);
-            ClearThumbControls();
             SuspendThumbLayout();
             List<StoryboardThumbnail> thumbs = new List<StoryboardThumbnail>();
             for (int i = 0; i < count; i++)
@@ -519,7 +518,7 @@ namespace VideoCutterJoinerExpert
                     Image frame;
                     if (!cPrimitive.Thumbnails.TryGetValue(cPrimitive.Time[i], out frame))
                     {
-                        Shared.GrabFrame(video, cPrimitive.Time[i], image, StoryboardThumbnail.ThumbWidth + "x72");
+                        Shared.GrabFrame(video, cPrimitive.Time[i], image, StoryboardThumbnail.ThumbWidth + "x72").Dispose();
                         frame = Shared.LoadImage(image);
                         cPrimitive.Thumbnails[cPrimitive.Time[i]] = frame;
                     }
