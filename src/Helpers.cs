@@ -7,15 +7,6 @@ using System.Windows.Forms;
 
 namespace VideoCutterJoinerExpert
 {
-    /// <summary>Text shown to the user goes through here; the program's language is English.</summary>
-    public class LanguageDictionary
-    {
-        public string GetText(string text)
-        {
-            return text;
-        }
-    }
-
     public class UserDictionary
     {
         /// <summary>Storyboard sample interval in milliseconds: 30000, 10000, 5000, 1000, 100 or 10.</summary>
@@ -24,25 +15,17 @@ namespace VideoCutterJoinerExpert
 
     public static class A
     {
-        public static LanguageDictionary gs_lang_dict = new LanguageDictionary();
         public static UserDictionary gs_user_dict = new UserDictionary();
-    }
-
-    public static class Tools
-    {
-        public static string J(string text)
-        {
-            return CUtils.Translate(text);
-        }
     }
 
     public static class CUtils
     {
         public const string ApplicationTitle = "Video Cutter and Joiner";
 
+        /// <summary>Text shown to the user goes through here; the program's language is English.</summary>
         public static string Translate(string text)
         {
-            return A.gs_lang_dict.GetText(text);
+            return text;
         }
 
         public static void ShowMessage(string text)
@@ -72,11 +55,6 @@ namespace VideoCutterJoinerExpert
         public const string DownloadURL = "http://www.vendor.example/download";
 
         public const string OpenFilesFilter = "Video Files|*.mp4;*.m4v;*.avi;*.mkv;*.mov;*.wmv;*.asf;*.flv;*.webm;*.mpg;*.mpeg;*.vob;*.ts;*.mts;*.m2ts;*.3gp;*.3g2;*.ogv;*.divx;*.rm;*.rmvb|All Files|*.*";
-
-        public static void ShowMessage(string text)
-        {
-            CUtils.ShowMessage(text);
-        }
     }
 
     public static class HelperFunctions
@@ -90,22 +68,8 @@ namespace VideoCutterJoinerExpert
         }
     }
 
-    public static class Methods
-    {
-        public static string GetTimeText(int tenths)
-        {
-            return HelperFunctions.SecondsToTimeMS(tenths);
-        }
-    }
-
     public static class Shared
     {
-        /// <summary>The converter's -ss value for a position in tenths of a second.</summary>
-        public static string FormatMilliseconds(int tenths)
-        {
-            return HelperFunctions.SecondsToTimeMS(tenths);
-        }
-
         /// <summary>
         /// One new, unused path for each piece that the current cut mode makes, in the output
         /// folder and named after the video.

@@ -39,7 +39,7 @@ namespace VideoCutterJoinerExpert
             label.SetBounds(x, 27, labelWidth, 18);
             box.Mask = "00:00:00.0";
             box.ReadOnly = true;
-            box.Text = Methods.GetTimeText(tenths);
+            box.Text = HelperFunctions.SecondsToTimeMS(tenths);
             box.SetBounds(x + labelWidth, 24, 72, 20);
             Controls.Add(label);
             Controls.Add(box);

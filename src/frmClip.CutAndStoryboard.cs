@@ -301,7 +301,7 @@ namespace VideoCutterJoinerExpert
                     args += " -y -i \"" + filepath + "\" " ;
                 }
 
-                string sms = Shared.FormatMilliseconds(list[i].RangeStart);
+                string sms = HelperFunctions.SecondsToTimeMS(list[i].RangeStart);
                 int durMs = list[i].RangeEnd - list[i].RangeStart;
 
                 int durMsDiv10 = durMs / 10;
@@ -324,14 +324,14 @@ namespace VideoCutterJoinerExpert
                 args += " -ss " + sms + " -t " + durMsDiv10.ToString() + "." + durMsMod10.ToString() + "0";
 
                 if ((output_format_text == "3GP" ||
-                    (cmbOutputFormat.Text.Trim() == A.gs_lang_dict.GetText("Keep same Format as Source") && System.IO.Path.GetExtension(filepath).ToLower() == ".3gp")
+                    (cmbOutputFormat.Text.Trim() == CUtils.Translate("Keep same Format as Source") && System.IO.Path.GetExtension(filepath).ToLower() == ".3gp")
                     ))
                 {
                     // 3GP output is forced to 352x288 at 20 fps, with mono 8 kHz AAC audio.
                     args += " -r 20 -s 352x288 -b 400k -strict experimental -c:a aac -ac 1 -ar 8000 -ab 24k ";
                 }
                 if ((output_format_text == "WMV" ||
-                  (cmbOutputFormat.Text.Trim() == A.gs_lang_dict.GetText("Keep same Format as Source") && System.IO.Path.GetExtension(filepath).ToLower() == ".wmv")
+                  (cmbOutputFormat.Text.Trim() == CUtils.Translate("Keep same Format as Source") && System.IO.Path.GetExtension(filepath).ToLower() == ".wmv")
                   ))
                 {
                     args += " -q:a 2 -q:v 2 -vcodec msmpeg4 -acodec wmav2 ";
@@ -369,7 +369,7 @@ namespace VideoCutterJoinerExpert
                     {
                     }
 
-                    if (cmbOutputFormat.Text.Trim() == A.gs_lang_dict.GetText("Keep same Format as Source"))
+                    if (cmbOutputFormat.Text.Trim() == CUtils.Translate("Keep same Format as Source"))
                     {
                         temp = temp + Path.GetExtension(filepath);
                     }
@@ -414,13 +414,13 @@ namespace VideoCutterJoinerExpert
                 // The concat pass re-encodes, so the 3GP and WMV settings are applied again to the
                 // joined file.
                 if ((output_format_text == "3GP" ||
-                   (cmbOutputFormat.Text.Trim() == A.gs_lang_dict.GetText("Keep same Format as Source") && System.IO.Path.GetExtension(filepath).ToLower() == ".3gp")
+                   (cmbOutputFormat.Text.Trim() == CUtils.Translate("Keep same Format as Source") && System.IO.Path.GetExtension(filepath).ToLower() == ".3gp")
                     ))
                 {
                     arguments += " -r 20 -s 352x288 -b 400k -strict experimental -c:a aac -ac 1 -ar 8000 -ab 24k ";
                 }
                 if ((output_format_text == "WMV" ||
-                    (cmbOutputFormat.Text.Trim() == A.gs_lang_dict.GetText("Keep same Format as Source") && System.IO.Path.GetExtension(filepath).ToLower() == ".wmv")
+                    (cmbOutputFormat.Text.Trim() == CUtils.Translate("Keep same Format as Source") && System.IO.Path.GetExtension(filepath).ToLower() == ".wmv")
                     ))
                 {
                     arguments += " -q:a 2 -q:v 2 -vcodec msmpeg4 -acodec wmav2 ";
@@ -721,8 +721,8 @@ namespace VideoCutterJoinerExpert
             if (filepath_ == null) 
             {
                 Font fn = new Font(FontFamily.GenericSansSerif, 18);
-                SizeF szf = e.Graphics.MeasureString(A.gs_lang_dict.GetText("Drag and Drop Videos Here !"), fn);
-                e.Graphics.DrawString(A.gs_lang_dict.GetText("Drag and Drop Videos Here !"), fn, Brushes.Black, new PointF(this.Width / 2 - (int)(szf.Width / 2), this.Height / 2 - differController.Height / 2));
+                SizeF szf = e.Graphics.MeasureString(CUtils.Translate("Drag and Drop Videos Here !"), fn);
+                e.Graphics.DrawString(CUtils.Translate("Drag and Drop Videos Here !"), fn, Brushes.Black, new PointF(this.Width / 2 - (int)(szf.Width / 2), this.Height / 2 - differController.Height / 2));
                 fn.Dispose();
             }
         }

@@ -32,20 +32,20 @@ namespace VideoCutterJoinerExpert
             bool moreInfo = false;
             System.IO.FileInfo fi = new System.IO.FileInfo(filename);
 
-            info = info + Tools.J("File Information") + "\r\n\r\n";
+            info = info + CUtils.Translate("File Information") + "\r\n\r\n";
 
-            info = info + Tools.J("Filename") + " : " + filename + "\r\n";
-            info = info + Tools.J("Extension") + " : " + System.IO.Path.GetExtension(filename) + "\r\n";
+            info = info + CUtils.Translate("Filename") + " : " + filename + "\r\n";
+            info = info + CUtils.Translate("Extension") + " : " + System.IO.Path.GetExtension(filename) + "\r\n";
 
             // Sizes are binary: 1,572,864 bytes gives 1536.00 KB and 1.50 MB. The "#.00" format
             // drops the leading zero, so half a kilobyte shows as ".50".
             decimal Length = (decimal)fi.Length / 1024;
             decimal MBLen = Length / 1024;
-            info = info + Tools.J("File Size (KB)") + " : " + Length.ToString("#.00") + "\r\n";
-            info = info + Tools.J("File Size (MB)") + " : " + MBLen.ToString("#.00") + "\r\n";
+            info = info + CUtils.Translate("File Size (KB)") + " : " + Length.ToString("#.00") + "\r\n";
+            info = info + CUtils.Translate("File Size (MB)") + " : " + MBLen.ToString("#.00") + "\r\n";
 
-            info = info + Tools.J("Last modified") + " : " + fi.LastWriteTime.ToString() + "\r\n";
-            info = info + Tools.J("Creation Date") + " : " + fi.CreationTime.ToString() + "\r\n";
+            info = info + CUtils.Translate("Last modified") + " : " + fi.LastWriteTime.ToString() + "\r\n";
+            info = info + CUtils.Translate("Creation Date") + " : " + fi.CreationTime.ToString() + "\r\n";
 
             info += "\r\n\r\n";
             bool videoInfoHeader = false;
@@ -64,18 +64,18 @@ namespace VideoCutterJoinerExpert
                 // Each section heading is written once, at the first line that opens its section.
                 if (line.StartsWith("ID_CLIP_INFO") && !ClipInfoExist)
                 {
-                    info = info + Tools.J("Clip Info") + "\r\n\r\n";
+                    info = info + CUtils.Translate("Clip Info") + "\r\n\r\n";
                     moreInfo = false;
                     ClipInfoExist = true;
                 }
                 if (line.StartsWith("ID_VIDEO_FORMAT") && !videoInfoHeader)
                 {
-                    info = info + "\r\n" + Tools.J("Video Stream Info") + "\r\n\r\n";
+                    info = info + "\r\n" + CUtils.Translate("Video Stream Info") + "\r\n\r\n";
                     videoInfoHeader = true;
                 }
                 if (line.StartsWith("ID_AUDIO_FORMAT") && !audioInfoHeader)
                 {
-                    info = info + "\r\n" + Tools.J("Audio Stream Info") + "\r\n\r\n";
+                    info = info + "\r\n" + CUtils.Translate("Audio Stream Info") + "\r\n\r\n";
                     audioInfoHeader = true;
                     moreInfo = false;
                 }
@@ -107,7 +107,7 @@ namespace VideoCutterJoinerExpert
                 else if (line.StartsWith("ID_DEMUXER"))
                 {
                     int s = line.IndexOf("=");
-                    info = info + Tools.J("Demuxer") + " : " + line.Substring(s + 1) + "\r\n";
+                    info = info + CUtils.Translate("Demuxer") + " : " + line.Substring(s + 1) + "\r\n";
                     moreInfo = false;
                 }
 
@@ -130,11 +130,11 @@ namespace VideoCutterJoinerExpert
                             kbps = vinfo[i - 1];
                         }
                     }
-                    info = info + Tools.J("Video Format") + " : " + vinfo[1] + "\r\n";
-                    info = info + Tools.J("Video Size") + " : " + vinfo[2] + "\r\n";
-                    info = info + Tools.J("Video Color Depth") + " : " + vinfo[3] + "\r\n";
-                    info = info + Tools.J("Video Frames Per Second") + " : " + FPS + " fps\r\n";
-                    info = info + Tools.J("Video Bitrate") + " : " + kbps + " kbps\r\n\r\n";
+                    info = info + CUtils.Translate("Video Format") + " : " + vinfo[1] + "\r\n";
+                    info = info + CUtils.Translate("Video Size") + " : " + vinfo[2] + "\r\n";
+                    info = info + CUtils.Translate("Video Color Depth") + " : " + vinfo[3] + "\r\n";
+                    info = info + CUtils.Translate("Video Frames Per Second") + " : " + FPS + " fps\r\n";
+                    info = info + CUtils.Translate("Video Bitrate") + " : " + kbps + " kbps\r\n\r\n";
                     moreInfo = false;
                     try
                     {
@@ -160,7 +160,7 @@ namespace VideoCutterJoinerExpert
                     {
                         int vce = outPut.IndexOf("\n", vcs);
                         if (vce < 0) vce = outPut.Length;
-                        info = info + Tools.J("Video Codec") + " : " + outPut.Substring(vcs + "ID_VIDEO_CODEC=".Length, vce - vcs - "ID_VIDEO_CODEC=".Length) + "\r\n\r\n";
+                        info = info + CUtils.Translate("Video Codec") + " : " + outPut.Substring(vcs + "ID_VIDEO_CODEC=".Length, vce - vcs - "ID_VIDEO_CODEC=".Length) + "\r\n\r\n";
                     }
                     moreInfo = false;
                 }
@@ -177,7 +177,7 @@ namespace VideoCutterJoinerExpert
                 {
                     moreInfo = false;
                     int v = line.IndexOf("=");
-                    info = info + Tools.J("Width") + " : " + line.Substring(v + 1) + "\r\n";
+                    info = info + CUtils.Translate("Width") + " : " + line.Substring(v + 1) + "\r\n";
                     try
                     {
                         videoInfo.VideoWidth = int.Parse(line.Substring(v + 1));
@@ -188,7 +188,7 @@ namespace VideoCutterJoinerExpert
                 {
                     moreInfo = false;
                     int v = line.IndexOf("=");
-                    info = info + Tools.J("Height") + " : " + line.Substring(v + 1) + "\r\n";
+                    info = info + CUtils.Translate("Height") + " : " + line.Substring(v + 1) + "\r\n";
                     try
                     {
                         videoInfo.VideoHeight = int.Parse(line.Substring(v + 1));
@@ -206,7 +206,7 @@ namespace VideoCutterJoinerExpert
 
                     moreInfo = false;
                     int v = line.IndexOf("=");
-                    info = info + Tools.J("Aspect") + " : " + line.Substring(v + 1) + ":1\r\n";
+                    info = info + CUtils.Translate("Aspect") + " : " + line.Substring(v + 1) + ":1\r\n";
                     videoInfo.VideoAspect = line.Substring(v + 1) + ":1";
                 }
 
@@ -214,7 +214,7 @@ namespace VideoCutterJoinerExpert
                 {
                     moreInfo = false;
                     int v = line.IndexOf("=");
-                    info = info + Tools.J("Audio Format") + " : " + line.Substring(v + 1) + "\r\n";
+                    info = info + CUtils.Translate("Audio Format") + " : " + line.Substring(v + 1) + "\r\n";
                     videoInfo.AudioFormat = line.Substring(v + 1);
                     // Same rule as the video codec: the first ID_AUDIO_CODEC= in the whole output
                     // is used, and none is shown when it is missing.
@@ -223,7 +223,7 @@ namespace VideoCutterJoinerExpert
                     {
                         int e = outPut.IndexOf("\n", s);
                         if (e < 0) e = outPut.Length;
-                        info = info + Tools.J("Audio Codec") + " : " + outPut.Substring(s + "ID_AUDIO_CODEC=".Length, e - s - "ID_AUDIO_CODEC=".Length) + "\r\n\r\n";
+                        info = info + CUtils.Translate("Audio Codec") + " : " + outPut.Substring(s + "ID_AUDIO_CODEC=".Length, e - s - "ID_AUDIO_CODEC=".Length) + "\r\n\r\n";
                     }
 
                 }
@@ -235,7 +235,7 @@ namespace VideoCutterJoinerExpert
                     // The bitrate arrives in bits per second and is shown in thousands, so 128000
                     // becomes 128.0 kbps.
                     decimal bt = val / 1000;
-                    info = info + Tools.J("Audio Bitrate (kbps)") + " : " + bt.ToString("#.0") + "\r\n";
+                    info = info + CUtils.Translate("Audio Bitrate (kbps)") + " : " + bt.ToString("#.0") + "\r\n";
                     videoInfo.AudioBitrate = bt;
                 }
                 else if (AudioInfoStarted && line.StartsWith("ID_AUDIO_RATE"))
@@ -244,14 +244,14 @@ namespace VideoCutterJoinerExpert
                     int v = line.IndexOf("=");
                     string sr1 = line.Substring(v + 1);
                     decimal val = decimal.Parse(sr1, new CultureInfo("en-US"));
-                    info = info + Tools.J("Audio Sampling Rate (Hz)") + " : " + val.ToString("#.0") + "\r\n";
+                    info = info + CUtils.Translate("Audio Sampling Rate (Hz)") + " : " + val.ToString("#.0") + "\r\n";
                     videoInfo.AudioSamplingRate = val;
                 }
                 else if (AudioInfoStarted && line.StartsWith("ID_AUDIO_NCH"))
                 {
                     moreInfo = false;
                     int v = line.IndexOf("=");
-                    info = info + Tools.J("Number Of Channels") + " : " + line.Substring(v + 1) + "\r\n";
+                    info = info + CUtils.Translate("Number Of Channels") + " : " + line.Substring(v + 1) + "\r\n";
                     // "2" is Stereo and "1" is Mono; any other count, such as 6, is kept as it is.
                     if (line.Substring(v + 1) == "2")
                     {
@@ -269,28 +269,28 @@ namespace VideoCutterJoinerExpert
                 else if (line.StartsWith("ID_LENGTH"))
                 {
                     moreInfo = false;
-                    info = info + "\r\n" + Tools.J("Other Information") + "\r\n\r\n";
+                    info = info + "\r\n" + CUtils.Translate("Other Information") + "\r\n\r\n";
                     int v = line.IndexOf("=");
                     // The length is truncated to whole seconds, so 3725.8 is shown as 01:02:05. An
                     // "Other Information" heading is added for every ID_LENGTH line.
                     int seconds = (int)decimal.Parse(line.Substring(v + 1), new CultureInfo("en-US"));
                     TimeSpan tt = (new TimeSpan(0, 0, seconds));
 
-                    info = info + Tools.J("Clip Length (time)") + " : " + tt.Hours.ToString("D2") + ":" + tt.Minutes.ToString("D2") + ":" + tt.Seconds.ToString("D2") + "\r\n";
+                    info = info + CUtils.Translate("Clip Length (time)") + " : " + tt.Hours.ToString("D2") + ":" + tt.Minutes.ToString("D2") + ":" + tt.Seconds.ToString("D2") + "\r\n";
                 }
                 else if (line.StartsWith("ID_SEEKABLE"))
                 {
                     moreInfo = false;
                     int v = line.IndexOf("=");
                     // Only the exact value "1" is reported as true.
-                    info = info + Tools.J("Seekable") + " : " + (line.Substring(v + 1) == "1" ? Tools.J("True") : Tools.J("False")) + "\r\n";
+                    info = info + CUtils.Translate("Seekable") + " : " + (line.Substring(v + 1) == "1" ? CUtils.Translate("True") : CUtils.Translate("False")) + "\r\n";
 
                 }
                 else if (line.StartsWith("ID_CHAPTERS"))
                 {
                     moreInfo = false;
                     int v = line.IndexOf("=");
-                    info = info + Tools.J("Chapters") + " : " + line.Substring(v + 1) + "\r\n";
+                    info = info + CUtils.Translate("Chapters") + " : " + line.Substring(v + 1) + "\r\n";
 
                 }
 
@@ -422,8 +422,8 @@ namespace VideoCutterJoinerExpert
             Instance.msPosition.SetRangeEnd(msPosition.Value);
             Instance.msPosition.Invalidate();
             Instance.SeekPosition();
-            ActiveMediaSegment.mskDuration.Text = Methods.GetTimeText(ActiveMediaSegment.msSegment.RangeEnd - ActiveMediaSegment.msSegment.RangeStart);
-            ActiveMediaSegment.mskEnd.Text = Methods.GetTimeText(ActiveMediaSegment.msSegment.RangeEnd);
+            ActiveMediaSegment.mskDuration.Text = HelperFunctions.SecondsToTimeMS(ActiveMediaSegment.msSegment.RangeEnd - ActiveMediaSegment.msSegment.RangeStart);
+            ActiveMediaSegment.mskEnd.Text = HelperFunctions.SecondsToTimeMS(ActiveMediaSegment.msSegment.RangeEnd);
             UpdateVideoEndThumbnail();
             WriteBookmarkFile();
         }
@@ -479,8 +479,8 @@ namespace VideoCutterJoinerExpert
             Instance.msPosition.SetRangeStart(msPosition.Value);
             Instance.msPosition.Invalidate();
             Instance.SeekPosition();
-            ActiveMediaSegment.mskDuration.Text = Methods.GetTimeText(ActiveMediaSegment.msSegment.RangeEnd - ActiveMediaSegment.msSegment.RangeStart);
-            ActiveMediaSegment.mskStart.Text = Methods.GetTimeText(ActiveMediaSegment.msSegment.RangeStart);
+            ActiveMediaSegment.mskDuration.Text = HelperFunctions.SecondsToTimeMS(ActiveMediaSegment.msSegment.RangeEnd - ActiveMediaSegment.msSegment.RangeStart);
+            ActiveMediaSegment.mskStart.Text = HelperFunctions.SecondsToTimeMS(ActiveMediaSegment.msSegment.RangeStart);
             UpdateVideoThumbnail();
             WriteBookmarkFile();
         }

@@ -429,7 +429,7 @@ namespace VideoCutterJoinerExpert
                 // switched back off before leaving.
                 if (videoi.VideoWidth == 0)
                 {
-                    Module.ShowMessage("Unsupported File Type !");
+                    CUtils.ShowMessage("Unsupported File Type !");
                     setControlState(false);
                     process.Dispose();
 
