@@ -435,11 +435,6 @@ namespace VideoCutterJoinerExpert
             return gr;
         }
 
-        private GetCutArgsResult GetCutArgs()
-        {
-            return getCutArgumentsResult();
-        }
-
         #region storyboard
 
         /// <summary>The zoom menu's intervals in milliseconds, in its order.</summary>
@@ -718,7 +713,7 @@ namespace VideoCutterJoinerExpert
         {
             base.OnPaintBackground(e);
             // The drop prompt is drawn, centred on the form, only while no file is loaded.
-            if (filepath_ == null) 
+            if (filepath == null) 
             {
                 Font fn = new Font(FontFamily.GenericSansSerif, 18);
                 SizeF szf = e.Graphics.MeasureString(CUtils.Translate("Drag and Drop Videos Here !"), fn);

@@ -47,7 +47,7 @@ namespace VideoCutterJoinerExpert
         private Process player;
 
         // The open video: its quoted path, its length as text and in tenths.
-        internal string filepath_;
+        internal string filepath;
         private string c3b09b4c0e98cade1f307f209d26507d8;
         private string cf02982b8a80dbd30c4381d209b2a4a63 = "00:00:00.0";
         internal int LengthTotalMSecs;
@@ -86,12 +86,6 @@ namespace VideoCutterJoinerExpert
         // The storyboard's thread.
         private Thread thumbnailThread;
         private volatile bool stopThumbnails;
-
-        internal string filepath
-        {
-            get { return filepath_; }
-            set { filepath_ = value; }
-        }
 
         private ConverterProcess ceebeb41b7d774cd0167011f711f40093
         {

@@ -503,12 +503,12 @@ namespace VideoCutterJoinerExpert
         {
             if (e.Data.GetDataPresent(DataFormats.FileDrop, false))
             {
-                // Every dropped path goes to AddFile in drop order, with no filtering by extension
+                // Every dropped path goes to AddMediaFile in drop order, with no filtering by extension
                 // in this handler.
                 string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
                 for (int i = 0; i < files.Length; i++)
                 {
-                    AddFile(files[i]);
+                    AddMediaFile(files[i]);
                 }
             }
         }

@@ -75,7 +75,7 @@ namespace VideoCutterJoinerExpert
                 cc0d07ef6204e7bcfa038494491f8d20f = 0;
                 cfd010e4b7b4e45d5b746e20ea2a2188c.Clear();
 
-                GetCutArgsResult CutArgs = GetCutArgs();
+                GetCutArgsResult CutArgs = getCutArgumentsResult();
                 cba680d1806ffa8073730814b80304ffa.Maximum = CutArgs.TotalDuration;
 
                 c2873e230faf683cfcb50e8871f1bba51.Enabled = true;
@@ -105,7 +105,7 @@ namespace VideoCutterJoinerExpert
                         return;
                 }
 
-                // The join runs only after every clip job has finished, and only when GetCutArgs
+                // The join runs only after every clip job has finished, and only when getCutArgumentsResult
                 // supplied join arguments.
                 if (CutArgs.JoinArgs != string.Empty)
                 {

@@ -16,7 +16,7 @@ namespace VideoCutterJoinerExpert
         public frmClip()
         {
             InitializeComponent();
-            setControlState(false);
+            EnableTool(false);
             // The checked after-finish and priority items of the last run.
             int finished = Properties.Settings.Default.WhenFinishedIndex;
             if (finished >= 0 && finished < c23a0976a6e40f994793b80e589061d31.DropDownItems.Count)
@@ -163,26 +163,6 @@ namespace VideoCutterJoinerExpert
         }
 
         #endregion
-
-        private List<Segment> createSegmentsFromExclude()
-        {
-            return getInverseSegments();
-        }
-
-        private MediaInfo CheckMediaInfo(string path, string output)
-        {
-            return GetMediaInfo(path, output);
-        }
-
-        private void setControlState(bool ena)
-        {
-            EnableTool(ena);
-        }
-
-        private void AddFile(string path)
-        {
-            AddMediaFile(path);
-        }
 
         /// <summary>Opens a video, dropped or chosen; a drop from another program activates the window.</summary>
         internal void AddMediaFile(string path)
@@ -335,7 +315,7 @@ namespace VideoCutterJoinerExpert
             }
             else if (CurrentCutMode == CutMode.Exclude)
             {
-                segments = createSegmentsFromExclude();
+                segments = getInverseSegments();
             }
 
             for (int i = 0; i < segments.Count; i++)
@@ -397,7 +377,7 @@ namespace VideoCutterJoinerExpert
         {
             try
             {
-                setControlState(true);
+                EnableTool(true);
 
                 this.Cursor = Cursors.WaitCursor;
 
@@ -423,14 +403,14 @@ namespace VideoCutterJoinerExpert
 
                 process.WaitForExit();
 
-                MediaInfo videoi = CheckMediaInfo(path, result);
+                MediaInfo videoi = GetMediaInfo(path, result);
 
-                // A width of zero from CheckMediaInfo marks the file as unsupported. Controls are
+                // A width of zero from GetMediaInfo marks the file as unsupported. Controls are
                 // switched back off before leaving.
                 if (videoi.VideoWidth == 0)
                 {
                     CUtils.ShowMessage("Unsupported File Type !");
-                    setControlState(false);
+                    EnableTool(false);
                     process.Dispose();
 
                     return;

@@ -34,7 +34,7 @@ namespace VideoCutter.Tests
         {
             using (frmClip form = OpenWithTwoSegments())
             {
-                GetCutArgsResult include = (GetCutArgsResult)Ui.Call(form, "GetCutArgs");
+                GetCutArgsResult include = (GetCutArgsResult)Ui.Call(form, "getCutArgumentsResult");
                 Assert.Equal(2, include.ClipArgs.Count);
                 Assert.Contains("-ss 00:00:01.0 -t 2.00", include.ClipArgs[0]);
                 Assert.Contains("-ss 00:00:05.0 -t 3.00", include.ClipArgs[1]);
@@ -43,14 +43,14 @@ namespace VideoCutter.Tests
                 Assert.Equal(50, include.TotalDuration);
 
                 Ui.Click(null, "tsbtnClipExcludeMode_Click");
-                GetCutArgsResult exclude = (GetCutArgsResult)Ui.Call(form, "GetCutArgs");
+                GetCutArgsResult exclude = (GetCutArgsResult)Ui.Call(form, "getCutArgumentsResult");
                 Assert.Equal(3, exclude.ClipArgs.Count);
                 Assert.Contains("-ss 00:00:03.1 -t 1.80", exclude.ClipArgs[1]);
 
                 Ui.Click(null, "toolStripButtonSpecifySave_Click");
                 form.cbkJoinFiles.Checked = true;
                 form.cmbOutputFormat.SelectedItem = "3GP - Mobile Phone Video";
-                GetCutArgsResult silence = (GetCutArgsResult)Ui.Call(form, "GetCutArgs");
+                GetCutArgsResult silence = (GetCutArgsResult)Ui.Call(form, "getCutArgumentsResult");
                 Assert.Equal(5, silence.ClipArgs.Count);
                 Assert.Contains("aevalsrc=0", silence.ClipArgs[1]);
                 Assert.DoesNotContain("aevalsrc=0", silence.ClipArgs[2]);
@@ -72,7 +72,7 @@ namespace VideoCutter.Tests
                 Segments.Mark(form, 30, 80);
                 Ui.Click(null, "tsbtnClipExcludeMode_Click");
                 form.cbkJoinFiles.Checked = true;
-                GetCutArgsResult exclude = (GetCutArgsResult)Ui.Call(form, "GetCutArgs");
+                GetCutArgsResult exclude = (GetCutArgsResult)Ui.Call(form, "getCutArgumentsResult");
 
                 Assert.Equal(2, exclude.ClipArgs.Count);
                 Assert.Contains("concat=n=2:v=1:a=1", exclude.JoinArgs);

@@ -13,7 +13,7 @@ namespace VideoCutter.Tests
             using (frmClip form = Ui.Start())
             {
                 Assert.Same(form, frmClip.Instance);
-                Assert.Null(form.filepath_);
+                Assert.Null(form.filepath);
                 Assert.False(form.fplSegments.Visible);
                 Assert.False(form.fplStoryboard.Visible);
                 Assert.False(Ui.Get<Panel>(form, "c45070eeb1dd293a5cbecbc4921b30506").Visible);
