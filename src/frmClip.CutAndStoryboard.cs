@@ -14,7 +14,7 @@ namespace VideoCutterJoinerExpert
     {
         private void backgroundWorkerConvert_DoWork(object sender, DoWorkEventArgs e)
         {
-            bool started = nextProcess.Start();
+            nextProcess.Start();
             // The pause gives the process time to start before its priority is set. PriorityClass
             // throws on a process that has already exited, which is why each branch checks
             // HasExited.
@@ -613,8 +613,6 @@ namespace VideoCutterJoinerExpert
        
         private void btnZoomIn_Click(object sender, EventArgs e)
         {
-            System.Drawing.Point p = new System.Drawing.Point(btnZoomIn.Left, btnZoomIn.Top - 530);
-            System.Drawing.Point np = btnZoomIn.PointToScreen(p);
             cmsZoom.Show(btnZoomIn, -cmsZoom.Width, btnZoomIn.Height);
 
             // Menu items map to sample intervals by position: 0→30000, 1→10000, 2→5000, 3→1000,
@@ -700,8 +698,6 @@ namespace VideoCutterJoinerExpert
             }
 
              
-            System.Drawing.Point p = new System.Drawing.Point(btnZoomIn.Left, btnZoomIn.Top - 530);
-            System.Drawing.Point np = btnZoomIn.PointToScreen(p);
             cmsZoom.Show(btnZoomOut, -cmsZoom.Width, btnZoomOut.Height);
              
             A.gs_user_dict.cgStoryBoardThumbSampleInterval = currv;
@@ -811,7 +807,7 @@ namespace VideoCutterJoinerExpert
         {
             if (fplStoryboard.InvokeRequired)
             {
-                IAsyncResult result = fplStoryboard.BeginInvoke((MethodInvoker)delegate { AddThumbControl(thumb); });
+                fplStoryboard.BeginInvoke((MethodInvoker)delegate { AddThumbControl(thumb); });
             }
             else
             {
@@ -823,7 +819,7 @@ namespace VideoCutterJoinerExpert
         {
             if (fplStoryboard.InvokeRequired)
             {
-                fplStoryboard.BeginInvoke((MethodInvoker) delegate { SetHScrollValue(val); }); ;
+                fplStoryboard.BeginInvoke((MethodInvoker) delegate { SetHScrollValue(val); });
             } 
             else
             {
@@ -838,8 +834,7 @@ namespace VideoCutterJoinerExpert
             if (fplStoryboard.InvokeRequired)
             {
                 IAsyncResult result = fplStoryboard.BeginInvoke(new Func<List<StoryboardThumbnail>>(getBeginEndControl));
-                List<StoryboardThumbnail> listThumb = (List<StoryboardThumbnail>)fplStoryboard.EndInvoke(result);
-                return listThumb;
+                return (List<StoryboardThumbnail>)fplStoryboard.EndInvoke(result);
             }
             else
             {

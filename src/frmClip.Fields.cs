@@ -23,13 +23,13 @@ namespace VideoCutterJoinerExpert
 
         delegate void IntCallback(int val);
 
-        delegate void ThumbnailCallback(global::VideoCutterJoinerExpert.StoryboardThumbnail thumb);
+        delegate void ThumbnailCallback(StoryboardThumbnail thumb);
 
-        delegate List<VideoCutterJoinerExpert.StoryboardThumbnail> ThumbnailListCallback();
+        delegate List<StoryboardThumbnail> ThumbnailListCallback();
 
         delegate void RefreshCallback();
 
-        delegate VideoCutterJoinerExpert.StoryboardThumbnail ThumbnailAtPointCallback(Point p);
+        delegate StoryboardThumbnail ThumbnailAtPointCallback(Point p);
 
         delegate void UpdateCallback();
 

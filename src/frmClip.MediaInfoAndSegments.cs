@@ -170,8 +170,6 @@ namespace VideoCutterJoinerExpert
                     moreInfo = false;
                     int v = line.IndexOf("=");
                     decimal val = decimal.Parse(line.Substring(v + 1), new CultureInfo("en-US"));
-                    decimal kb = val / 1024;
-                    decimal mb = val / 1000;
                 }
                 else if (line.StartsWith("ID_VIDEO_WIDTH"))
                 {
@@ -242,8 +240,7 @@ namespace VideoCutterJoinerExpert
                 {
                     moreInfo = false;
                     int v = line.IndexOf("=");
-                    string sr1 = line.Substring(v + 1);
-                    decimal val = decimal.Parse(sr1, new CultureInfo("en-US"));
+                    decimal val = decimal.Parse(line.Substring(v + 1), new CultureInfo("en-US"));
                     info = info + CUtils.Translate("Audio Sampling Rate (Hz)") + " : " + val.ToString("#.0") + "\r\n";
                     videoInfo.AudioSamplingRate = val;
                 }
@@ -274,7 +271,7 @@ namespace VideoCutterJoinerExpert
                     // The length is truncated to whole seconds, so 3725.8 is shown as 01:02:05. An
                     // "Other Information" heading is added for every ID_LENGTH line.
                     int seconds = (int)decimal.Parse(line.Substring(v + 1), new CultureInfo("en-US"));
-                    TimeSpan tt = (new TimeSpan(0, 0, seconds));
+                    TimeSpan tt = new TimeSpan(0, 0, seconds);
 
                     info = info + CUtils.Translate("Clip Length (time)") + " : " + tt.Hours.ToString("D2") + ":" + tt.Minutes.ToString("D2") + ":" + tt.Seconds.ToString("D2") + "\r\n";
                 }
@@ -455,7 +452,6 @@ namespace VideoCutterJoinerExpert
             c03d832e16acccae3499f9ae5e114556f.Enabled = ena;
             cfbe741092dde0ac17e292fef8bc9131e.Enabled = ena;
             c1ff12b9b54c59853f08de9ca182233c1.Visible = ena;
-            c8fc763024debbf12a4077409ea5596c5.Visible = ena;
             ca1b5646839fadcc701d86a3cdcda4e7f.Enabled = ena;
             fplSegments.Visible = ena;
             fplStoryboard.Visible = ena;

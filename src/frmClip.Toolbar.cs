@@ -32,7 +32,7 @@ namespace VideoCutterJoinerExpert
                     c338805e5b541c61d5e7b2cfff72b8fc0 = true;
                     c180d217fc872589aefd815684b873116 = false;
                     c2873e230faf683cfcb50e8871f1bba51.Enabled = false;
-                    c6fb6c6ecba52ca8a7f5a08bad2ce0afc.Image = VideoCutterJoinerExpert.Properties.Resources.cut1;
+                    c6fb6c6ecba52ca8a7f5a08bad2ce0afc.Image = Resources.cut1;
                     c6fb6c6ecba52ca8a7f5a08bad2ce0afc.Text = CUtils.Translate("Resume");
                 }
                 return;
@@ -46,7 +46,7 @@ namespace VideoCutterJoinerExpert
                 c338805e5b541c61d5e7b2cfff72b8fc0 = false;
                 c2873e230faf683cfcb50e8871f1bba51.Enabled = true;
                 ProcessHelper.ResumeProcess(ceebeb41b7d774cd0167011f711f40093.Id);
-                c6fb6c6ecba52ca8a7f5a08bad2ce0afc.Image = VideoCutterJoinerExpert.Properties.Resources.media_pause;
+                c6fb6c6ecba52ca8a7f5a08bad2ce0afc.Image = Resources.media_pause;
                 c6fb6c6ecba52ca8a7f5a08bad2ce0afc.Text = CUtils.Translate("Pause Cut");
                 return;
             }
@@ -81,7 +81,7 @@ namespace VideoCutterJoinerExpert
                 c2873e230faf683cfcb50e8871f1bba51.Enabled = true;
                 c299c59623569cf28bb33a871aba3dcba.Visible = true;
 
-                c6fb6c6ecba52ca8a7f5a08bad2ce0afc.Image = VideoCutterJoinerExpert.Properties.Resources.media_pause;
+                c6fb6c6ecba52ca8a7f5a08bad2ce0afc.Image = Resources.media_pause;
                 cfbe741092dde0ac17e292fef8bc9131e.Visible = true;
                 c6fb6c6ecba52ca8a7f5a08bad2ce0afc.Text = CUtils.Translate("Pause Cut");
 
@@ -150,7 +150,7 @@ namespace VideoCutterJoinerExpert
                     if (c5336cf33dc45db67322ff92b4e3bc0e6 != string.Empty)
                     {
                         frmError f = new frmError(CUtils.Translate("Operation completed with Errors !"), c5336cf33dc45db67322ff92b4e3bc0e6);
-                        DialogResult dr = f.ShowDialog();
+                        f.ShowDialog();
                     }
                     else
                     {
@@ -159,7 +159,7 @@ namespace VideoCutterJoinerExpert
                 }
 
                 // The button returns to its "Cut Video" state however the run ended.
-                c6fb6c6ecba52ca8a7f5a08bad2ce0afc.Image = VideoCutterJoinerExpert.Properties.Resources.cut1;
+                c6fb6c6ecba52ca8a7f5a08bad2ce0afc.Image = Resources.cut1;
                 cfbe741092dde0ac17e292fef8bc9131e.Visible = false;
                 c6fb6c6ecba52ca8a7f5a08bad2ce0afc.Text = CUtils.Translate("Cut Video");
             }
@@ -311,7 +311,7 @@ namespace VideoCutterJoinerExpert
             c180d217fc872589aefd815684b873116 = false;
             c338805e5b541c61d5e7b2cfff72b8fc0 = false;
             cfbe741092dde0ac17e292fef8bc9131e.Visible = false;
-            c6fb6c6ecba52ca8a7f5a08bad2ce0afc.Image = VideoCutterJoinerExpert.Properties.Resources.cut1;
+            c6fb6c6ecba52ca8a7f5a08bad2ce0afc.Image = Resources.cut1;
             c6fb6c6ecba52ca8a7f5a08bad2ce0afc.Text = CUtils.Translate("Cut Video");
             try
             {
@@ -369,7 +369,7 @@ namespace VideoCutterJoinerExpert
         /// </summary>
         private void MoveMilliSeconds(int iMove)
         {
-            bool b = msPosition.Focus();
+            msPosition.Focus();
             if (iMove > 0)
             {
                 if (msPosition.Value + iMove > msPosition.Maximum)
@@ -474,7 +474,7 @@ namespace VideoCutterJoinerExpert
                 }
                 if (bFound == false)
                 {
-                    int ix = cmbOutputFolder.Items.Add(c0f50f88847f5fbfb0fa908d0087b2424.SelectedPath);
+                    cmbOutputFolder.Items.Add(c0f50f88847f5fbfb0fa908d0087b2424.SelectedPath);
                     cmbOutputFolder.SelectedIndex = cmbOutputFolder.Items.Count - 1;
                 }
             }
@@ -624,7 +624,7 @@ namespace VideoCutterJoinerExpert
                     break;
                 }
             }
-            VideoCutterJoinerExpert.Properties.Settings.Default.WhenFinishedIndex = i;
+            Settings.Default.WhenFinishedIndex = i;
 
             i = 3;
             for (int k = 0; k < c792aaf892738120994403d9ebd54e9aa.DropDownItems.Count; k++)
@@ -636,8 +636,8 @@ namespace VideoCutterJoinerExpert
                     break;
                 }
             }
-            VideoCutterJoinerExpert.Properties.Settings.Default.ThreadPriorityLevelIndex = i;
-            VideoCutterJoinerExpert.Properties.Settings.Default.Save();
+            Settings.Default.ThreadPriorityLevelIndex = i;
+            Settings.Default.Save();
             CleanupOnClose();
 
         }

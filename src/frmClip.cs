@@ -211,7 +211,7 @@ namespace VideoCutterJoinerExpert
                             }
                         }
 
-                        mskPos.Text = HelperFunctions.SecondsToTimeMS((int)msPosition.Value);
+                        mskPos.Text = HelperFunctions.SecondsToTimeMS(msPosition.Value);
                         cd04100cc56d55876963aebc180141e3b.Text = " / " + cf02982b8a80dbd30c4381d209b2a4a63;
                     }
                     else
@@ -347,7 +347,7 @@ namespace VideoCutterJoinerExpert
         private void showHelpToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmAbout aboutFrm = new frmAbout();
-            DialogResult result = aboutFrm.ShowDialog();
+            aboutFrm.ShowDialog();
         }
 
         private void uninstallWizardToolStripMenuItem_Click(object sender, EventArgs e)
@@ -364,13 +364,13 @@ namespace VideoCutterJoinerExpert
 
         private void linkLabel1_LinkClicked(object sender, EventArgs e)
         {
-            Process p = Process.Start("http://www.vendor.example");
+            Process.Start("http://www.vendor.example");
         }
 
 
         private void linkLabel2_LinkClicked(object sender, EventArgs e)
         {
-            Process p = Process.Start(Module.DownloadURL);
+            Process.Start(Module.DownloadURL);
         }
 
         private void openFile(string path)
@@ -466,14 +466,7 @@ namespace VideoCutterJoinerExpert
                 cd04100cc56d55876963aebc180141e3b.Text = " / " + cf02982b8a80dbd30c4381d209b2a4a63;
 
 
-                if (msPosition.Width > LengthTotalMSecs)
-                {
-                    msPosition.Maximum = LengthTotalMSecs;
-                }
-                else
-                {
-                    msPosition.Maximum = LengthTotalMSecs;
-                }
+                msPosition.Maximum = LengthTotalMSecs;
 
                 msPosition.LengthSecs = LengthTotalMSecs;
                 stopThumbnailCreation(null, null);
