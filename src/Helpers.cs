@@ -13,7 +13,7 @@ namespace VideoCutterJoinerExpert
         public int cgStoryBoardThumbSampleInterval = 10000;
     }
 
-    public static class A
+    public static class Globals
     {
         public static UserDictionary gs_user_dict = new UserDictionary();
     }

@@ -42,7 +42,7 @@ namespace VideoCutterJoinerExpert
     /// The storyboard's caches: Thumbnails holds the frames fetched so far by time, Time the
     /// time of each thumbnail in the storyboard, HasImage whether that thumbnail has its frame.
     /// </summary>
-    public static class cPrimitive
+    public static class StoryboardCache
     {
         public static Dictionary<int, Image> Thumbnails = new Dictionary<int, Image>();
         public static List<int> Time = new List<int>();

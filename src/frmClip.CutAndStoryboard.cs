@@ -464,15 +464,15 @@ namespace VideoCutterJoinerExpert
         {
             stopThumbnailCreation(null, null);
             ClearThumbControls();
-            cPrimitive.Time.Clear();
-            cPrimitive.HasImage.Clear();
+            StoryboardCache.Time.Clear();
+            StoryboardCache.HasImage.Clear();
             if (filepath == null) return;
-            int interval = A.gs_user_dict.cgStoryBoardThumbSampleInterval;
+            int interval = Globals.gs_user_dict.cgStoryBoardThumbSampleInterval;
             int count = ThumbnailCount(LengthTotalMSecs, interval);
             for (int i = 0; i < count; i++)
             {
-                cPrimitive.Time.Add(i * interval);
-                cPrimitive.HasImage.Add(false);
+                StoryboardCache.Time.Add(i * interval);
+                StoryboardCache.HasImage.Add(false);
             }
             string video = filepath;
             thumbnailThread = new Thread(delegate () { createThumbnails(video, interval); });
@@ -482,7 +482,7 @@ namespace VideoCutterJoinerExpert
 
         private void createThumbnails(string video, int interval)
         {
-            int count = cPrimitive.Time.Count;
+            int count = StoryboardCache.Time.Count;
             if (count > MaxThumbnails)
             {
                 ZoomOut();
@@ -493,7 +493,7 @@ namespace VideoCutterJoinerExpert
             List<StoryboardThumbnail> thumbs = new List<StoryboardThumbnail>();
             for (int i = 0; i < count; i++)
             {
-                thumbs.Add(new StoryboardThumbnail(cPrimitive.Time[i]));
+                thumbs.Add(new StoryboardThumbnail(StoryboardCache.Time[i]));
                 AddThumbControl(thumbs[i]);
             }
             fplStoryboard.BeginInvoke((MethodInvoker)delegate { fplStoryboard.ResumeLayout(true); });
@@ -509,17 +509,17 @@ namespace VideoCutterJoinerExpert
                 int last = edges[1] != null ? edges[1].Time / interval : count - 1;
                 for (int i = first; i <= last && !stopThumbnails; i++)
                 {
-                    if (cPrimitive.HasImage[i]) continue;
+                    if (StoryboardCache.HasImage[i]) continue;
                     Image frame;
-                    if (!cPrimitive.Thumbnails.TryGetValue(cPrimitive.Time[i], out frame))
+                    if (!StoryboardCache.Thumbnails.TryGetValue(StoryboardCache.Time[i], out frame))
                     {
-                        Shared.GrabFrame(video, cPrimitive.Time[i], image, StoryboardThumbnail.ThumbWidth + "x72").Dispose();
+                        Shared.GrabFrame(video, StoryboardCache.Time[i], image, StoryboardThumbnail.ThumbWidth + "x72").Dispose();
                         frame = Shared.LoadImage(image);
-                        cPrimitive.Thumbnails[cPrimitive.Time[i]] = frame;
+                        StoryboardCache.Thumbnails[StoryboardCache.Time[i]] = frame;
                     }
                     StoryboardThumbnail thumb = thumbs[i];
                     fplStoryboard.BeginInvoke((MethodInvoker)delegate { thumb.Image = frame; });
-                    cPrimitive.HasImage[i] = true;
+                    StoryboardCache.HasImage[i] = true;
                 }
                 PerformThumbLayout();
                 Thread.Sleep(200);
@@ -550,7 +550,7 @@ namespace VideoCutterJoinerExpert
             {
                 mnu.Checked = mnu == item;
             }
-            A.gs_user_dict.cgStoryBoardThumbSampleInterval = ZoomIntervals[cmsZoom.Items.IndexOf(item)];
+            Globals.gs_user_dict.cgStoryBoardThumbSampleInterval = ZoomIntervals[cmsZoom.Items.IndexOf(item)];
             Zoom();
         }
 
@@ -618,7 +618,7 @@ namespace VideoCutterJoinerExpert
             // Menu items map to sample intervals by position: 0→30000, 1→10000, 2→5000, 3→1000,
             // 4→100, 5→10. Zoom in moves the check one item down. If the last item is checked, or
             // none is, the interval stays as it is.
-            int currv = A.gs_user_dict.cgStoryBoardThumbSampleInterval;
+            int currv = Globals.gs_user_dict.cgStoryBoardThumbSampleInterval;
             for (int i = 0; i < cmsZoom.Items.Count - 1; i++)
             {
                 ToolStripMenuItem mnu = (ToolStripMenuItem)cmsZoom.Items[i];
@@ -652,7 +652,7 @@ namespace VideoCutterJoinerExpert
                 }
             }
 
-            A.gs_user_dict.cgStoryBoardThumbSampleInterval = currv;
+            Globals.gs_user_dict.cgStoryBoardThumbSampleInterval = currv;
 
             Zoom();
         }
@@ -661,7 +661,7 @@ namespace VideoCutterJoinerExpert
         {
             prepareZoom_Click(null, null);
 
-            int currv = A.gs_user_dict.cgStoryBoardThumbSampleInterval;
+            int currv = Globals.gs_user_dict.cgStoryBoardThumbSampleInterval;
             // Zoom out moves the check one item up using the same mapping; on the first item
             // nothing changes.
             for (int i = 1; i < cmsZoom.Items.Count; i++)
@@ -700,7 +700,7 @@ namespace VideoCutterJoinerExpert
              
             cmsZoom.Show(btnZoomOut, -cmsZoom.Width, btnZoomOut.Height);
              
-            A.gs_user_dict.cgStoryBoardThumbSampleInterval = currv;
+            Globals.gs_user_dict.cgStoryBoardThumbSampleInterval = currv;
 
             Zoom();
         }

@@ -480,9 +480,9 @@ namespace VideoCutterJoinerExpert
                 getVideoControls();
                 cc9ac4b3f39a57905e3e4d71bceb38d31 = true;
 
-                cPrimitive.Thumbnails.Clear();
-                cPrimitive.Time.Clear();
-                cPrimitive.HasImage.Clear();
+                StoryboardCache.Thumbnails.Clear();
+                StoryboardCache.Time.Clear();
+                StoryboardCache.HasImage.Clear();
 
 
                 fplStoryboard.HorizontalScroll.Value = 0;
