@@ -33,8 +33,8 @@ namespace VideoCutterJoinerExpert
             MessageBox.Show(Translate(text), ApplicationTitle);
         }
 
-        /// <summary>"HH:MM:SS.t" to tenths of a second, the inverse of HelperFunctions.SecondsToTimeMS.</summary>
-        public static int TimeToMilliSecs(string time)
+        /// <summary>"HH:MM:SS.t" to tenths of a second, the inverse of HelperFunctions.TenthsToTimeText.</summary>
+        public static int TimeTextToTenths(string time)
         {
             string[] parts = time.Replace('_', '0').Replace(' ', '0').Split(':', '.');
             int tenths = parts.Length > 3 && parts[3].Length > 0 ? int.Parse(parts[3].Substring(0, 1)) : 0;
@@ -60,7 +60,7 @@ namespace VideoCutterJoinerExpert
     public static class HelperFunctions
     {
         /// <summary>Tenths of a second to "HH:MM:SS.t": 1254 gives "00:02:05.4".</summary>
-        public static string SecondsToTimeMS(int tenths)
+        public static string TenthsToTimeText(int tenths)
         {
             int seconds = tenths / 10;
             return (seconds / 3600).ToString("D2") + ":" + (seconds / 60 % 60).ToString("D2") + ":" +

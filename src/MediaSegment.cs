@@ -20,7 +20,7 @@ namespace VideoCutterJoinerExpert
             BorderStyle = BorderStyle.FixedSingle;
             msSegment.IsForRangeSelect = true;
             msSegment.Maximum = length;
-            msSegment.LengthSecs = length;
+            msSegment.LengthTenths = length;
             msSegment.SetRangeStart(start);
             msSegment.SetRangeEnd(end);
             msSegment.SetBounds(2, 2, 344, 18);
@@ -39,7 +39,7 @@ namespace VideoCutterJoinerExpert
             label.SetBounds(x, 27, labelWidth, 18);
             box.Mask = "00:00:00.0";
             box.ReadOnly = true;
-            box.Text = HelperFunctions.SecondsToTimeMS(tenths);
+            box.Text = HelperFunctions.TenthsToTimeText(tenths);
             box.SetBounds(x + labelWidth, 24, 72, 20);
             Controls.Add(label);
             Controls.Add(box);

@@ -33,7 +33,7 @@ namespace MediaSlider
 
         public bool IsForRangeSelect { get; set; }
 
-        public int LengthSecs { get; set; }
+        public int LengthTenths { get; set; }
 
         public int RangeStart { get; private set; }
 

@@ -15,8 +15,8 @@ namespace VideoCutterJoinerExpert
     /// <summary>A range to play, in tenths of a second.</summary>
     public class SegmentPlay
     {
-        public int StartSecs;
-        public int EndSecs;
+        public int StartTenths;
+        public int EndTenths;
     }
 
     /// <summary>The zero value is the stopped state.</summary>

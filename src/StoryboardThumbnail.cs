@@ -34,7 +34,7 @@ namespace VideoCutterJoinerExpert
         {
             e.Graphics.FillRectangle(Brushes.Black, 0, 0, Width, 72);
             if (image != null) e.Graphics.DrawImage(image, 0, 0, Width, 72);
-            e.Graphics.DrawString(HelperFunctions.SecondsToTimeMS(Time / 100), Font, Brushes.Black, 2, 73);
+            e.Graphics.DrawString(HelperFunctions.TenthsToTimeText(Time / 100), Font, Brushes.Black, 2, 73);
         }
     }
 

@@ -194,7 +194,7 @@ namespace VideoCutterJoinerExpert
 
             Segment lastSeg = new Segment();
             lastSeg.RangeStart = lastendpoint;
-            lastSeg.RangeEnd = this.LengthTotalMSecs;
+            lastSeg.RangeEnd = this.LengthTotalTenths;
 
             // The trailing gap is dropped when the last range reaches the end.
             if (lastSeg.RangeEnd > lastSeg.RangeStart)
@@ -242,7 +242,7 @@ namespace VideoCutterJoinerExpert
 
             Segment lastSeg = new Segment();
             lastSeg.RangeStart = lastendpoint;
-            lastSeg.RangeEnd = this.LengthTotalMSecs;
+            lastSeg.RangeEnd = this.LengthTotalTenths;
 
             if (lastSeg.RangeEnd > lastSeg.RangeStart)
             {
@@ -301,27 +301,27 @@ namespace VideoCutterJoinerExpert
                     args += " -y -i \"" + filepath + "\" " ;
                 }
 
-                string sms = HelperFunctions.SecondsToTimeMS(list[i].RangeStart);
-                int durMs = list[i].RangeEnd - list[i].RangeStart;
+                string sms = HelperFunctions.TenthsToTimeText(list[i].RangeStart);
+                int durTenths = list[i].RangeEnd - list[i].RangeStart;
 
-                int durMsDiv10 = durMs / 10;
-                int durMsMod10 = (durMs % 10);
+                int durTenthsDiv10 = durTenths / 10;
+                int durTenthsMod10 = (durTenths % 10);
                 
                 if (this.cbkJoinFiles.Checked && list.Count > 1)
                 {
                     // When several pieces are joined, each piece is processed twice: once when it
                     // is cut to a temp file and once in the concat pass. Its length therefore
                     // counts twice toward the total.
-                    gr.TotalDuration += durMs * 2;
+                    gr.TotalDuration += durTenths * 2;
                 }
                 else
                 {
-                    gr.TotalDuration += durMs;
+                    gr.TotalDuration += durTenths;
                 }
 
                 // -ss and -t follow the inputs, so they act on the output. The length is written
-                // as durMs/10, a point, durMs%10 and a 0, so durMs 12345 becomes "1234.50".
-                args += " -ss " + sms + " -t " + durMsDiv10.ToString() + "." + durMsMod10.ToString() + "0";
+                // as durTenths/10, a point, durTenths%10 and a 0, so durTenths 12345 becomes "1234.50".
+                args += " -ss " + sms + " -t " + durTenthsDiv10.ToString() + "." + durTenthsMod10.ToString() + "0";
 
                 if ((output_format_text == "3GP" ||
                     (cmbOutputFormat.Text.Trim() == CUtils.Translate("Keep same Format as Source") && System.IO.Path.GetExtension(filepath).ToLower() == ".3gp")
@@ -468,7 +468,7 @@ namespace VideoCutterJoinerExpert
             StoryboardCache.HasImage.Clear();
             if (filepath == null) return;
             int interval = Globals.gs_user_dict.cgStoryBoardThumbSampleInterval;
-            int count = ThumbnailCount(LengthTotalMSecs, interval);
+            int count = ThumbnailCount(LengthTotalTenths, interval);
             for (int i = 0; i < count; i++)
             {
                 StoryboardCache.Time.Add(i * interval);

@@ -141,8 +141,8 @@ namespace VideoCutterJoinerExpert
             c93520dc17c4f944e6df05acb2e72ec8b = ToolButton("Stop", mediaStop);
             c02d3f4e1e830554059bcc9c9afc44eea = ToolButton("|<", btnMoveBackFrame_Click);
             ca356a902ce4d01987c83945c71e01824 = ToolButton(">|", btnMoveForwardFrame_Click);
-            c13436733dad56ddac0bda080eab1c86a = ToolButton("-0.1s", tsbMoveBackMsec_Click);
-            c272324624cfdc1aa33c6faf48197adcd = ToolButton("+0.1s", tsbMoveForwardMsec_Click);
+            c13436733dad56ddac0bda080eab1c86a = ToolButton("-0.1s", tsbMoveBackTenth_Click);
+            c272324624cfdc1aa33c6faf48197adcd = ToolButton("+0.1s", tsbMoveForwardTenth_Click);
             c03d832e16acccae3499f9ae5e114556f = ToolButton("-1s", tsbMoveBack1Sec_Click);
             ca1b5646839fadcc701d86a3cdcda4e7f = ToolButton("+1s", tsbMoveForward1Sec_Click);
             c63f03f4981890f70502879c9c18044c2 = ToolButton("-30s", tsbMoveBack30Sec_Click);

@@ -50,7 +50,7 @@ namespace VideoCutterJoinerExpert
         internal string filepath;
         private string c3b09b4c0e98cade1f307f209d26507d8;
         private string cf02982b8a80dbd30c4381d209b2a4a63 = "00:00:00.0";
-        internal int LengthTotalMSecs;
+        internal int LengthTotalTenths;
         private int LengthISecs;
         private int LengthIMSecs;
         private int secs;

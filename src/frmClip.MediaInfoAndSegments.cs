@@ -343,7 +343,7 @@ namespace VideoCutterJoinerExpert
                     string[] range = line.Split(' ');
                     int start, end;
                     if (range.Length == 2 && int.TryParse(range[0], out start) && int.TryParse(range[1], out end) &&
-                        start >= 0 && start < end && end <= LengthTotalMSecs)
+                        start >= 0 && start < end && end <= LengthTotalTenths)
                     {
                         AddSegment(start, end);
                     }
@@ -351,7 +351,7 @@ namespace VideoCutterJoinerExpert
             }
             if (fplSegments.Controls.Count == 0)
             {
-                AddSegment(0, LengthTotalMSecs);
+                AddSegment(0, LengthTotalTenths);
             }
             ActiveMediaSegment = (MediaSegment)fplSegments.Controls[0];
             shownFrame = null;
@@ -360,7 +360,7 @@ namespace VideoCutterJoinerExpert
 
         private MediaSegment AddSegment(int start, int end)
         {
-            MediaSegment segment = new MediaSegment(LengthTotalMSecs, start, end);
+            MediaSegment segment = new MediaSegment(LengthTotalTenths, start, end);
             segment.mskDuration.LostFocus += MskDurationLostFocus;
             fplSegments.Controls.Add(segment);
             return segment;
@@ -370,7 +370,7 @@ namespace VideoCutterJoinerExpert
         private void btnAddSegment_Click(object sender, EventArgs e)
         {
             MediaSegment last = (MediaSegment)fplSegments.Controls[fplSegments.Controls.Count - 1];
-            ActiveMediaSegment = AddSegment(last.msSegment.RangeEnd, LengthTotalMSecs);
+            ActiveMediaSegment = AddSegment(last.msSegment.RangeEnd, LengthTotalTenths);
             fplSegments.ScrollControlIntoView(ActiveMediaSegment);
             WriteBookmarkFile();
         }
@@ -419,8 +419,8 @@ namespace VideoCutterJoinerExpert
             Instance.msPosition.SetRangeEnd(msPosition.Value);
             Instance.msPosition.Invalidate();
             Instance.SeekPosition();
-            ActiveMediaSegment.mskDuration.Text = HelperFunctions.SecondsToTimeMS(ActiveMediaSegment.msSegment.RangeEnd - ActiveMediaSegment.msSegment.RangeStart);
-            ActiveMediaSegment.mskEnd.Text = HelperFunctions.SecondsToTimeMS(ActiveMediaSegment.msSegment.RangeEnd);
+            ActiveMediaSegment.mskDuration.Text = HelperFunctions.TenthsToTimeText(ActiveMediaSegment.msSegment.RangeEnd - ActiveMediaSegment.msSegment.RangeStart);
+            ActiveMediaSegment.mskEnd.Text = HelperFunctions.TenthsToTimeText(ActiveMediaSegment.msSegment.RangeEnd);
             UpdateVideoEndThumbnail();
             WriteBookmarkFile();
         }
@@ -475,8 +475,8 @@ namespace VideoCutterJoinerExpert
             Instance.msPosition.SetRangeStart(msPosition.Value);
             Instance.msPosition.Invalidate();
             Instance.SeekPosition();
-            ActiveMediaSegment.mskDuration.Text = HelperFunctions.SecondsToTimeMS(ActiveMediaSegment.msSegment.RangeEnd - ActiveMediaSegment.msSegment.RangeStart);
-            ActiveMediaSegment.mskStart.Text = HelperFunctions.SecondsToTimeMS(ActiveMediaSegment.msSegment.RangeStart);
+            ActiveMediaSegment.mskDuration.Text = HelperFunctions.TenthsToTimeText(ActiveMediaSegment.msSegment.RangeEnd - ActiveMediaSegment.msSegment.RangeStart);
+            ActiveMediaSegment.mskStart.Text = HelperFunctions.TenthsToTimeText(ActiveMediaSegment.msSegment.RangeStart);
             UpdateVideoThumbnail();
             WriteBookmarkFile();
         }

@@ -51,12 +51,12 @@ namespace VideoCutterJoinerExpert
                 return;
             }
 
-            // In Exclude mode, a single segment spanning 0 to LengthTotalMSecs leaves nothing to
+            // In Exclude mode, a single segment spanning 0 to LengthTotalTenths leaves nothing to
             // output. This run is refused before any state is touched.
             if (CurrentCutMode == CutMode.Exclude && fplSegments.Controls.Count == 1)
             {
                 seg = fplSegments.Controls[0] as MediaSegment;
-                if (seg.msSegment.RangeStart == 0 && seg.msSegment.RangeEnd == LengthTotalMSecs)
+                if (seg.msSegment.RangeStart == 0 && seg.msSegment.RangeEnd == LengthTotalTenths)
                 {
                     CUtils.ShowMessage("Cannot create a Clip when the whole Movie is excluded !");
                     return;
@@ -367,7 +367,7 @@ namespace VideoCutterJoinerExpert
         /// The move is clamped to the range 0..Maximum. Example: with Value 5 and iMove -10, Value
         /// becomes 0. SeekPosition runs even when iMove is 0.
         /// </summary>
-        private void MoveMilliSeconds(int iMove)
+        private void MoveTenths(int iMove)
         {
             msPosition.Focus();
             if (iMove > 0)
@@ -398,14 +398,14 @@ namespace VideoCutterJoinerExpert
             SeekPosition();
         }
 
-        public void tsbMoveBackMsec_Click(object sender, EventArgs e)
+        public void tsbMoveBackTenth_Click(object sender, EventArgs e)
         {
-            MoveMilliSeconds(-1);
+            MoveTenths(-1);
         }
 
-        public void tsbMoveForwardMsec_Click(object sender, EventArgs e)
+        public void tsbMoveForwardTenth_Click(object sender, EventArgs e)
         {
-            MoveMilliSeconds(1);
+            MoveTenths(1);
         }
         /// <summary>
         /// The steps 1, 10, 300 and 1800 are in msPosition units. The 1-second, 30-second and
@@ -413,32 +413,32 @@ namespace VideoCutterJoinerExpert
         /// </summary>
         public void tsbMoveBack1Sec_Click(object sender, EventArgs e)
         {
-            MoveMilliSeconds(-10);
+            MoveTenths(-10);
         }
 
         public void tsbMoveForward1Sec_Click(object sender, EventArgs e)
         {
-            MoveMilliSeconds(10);
+            MoveTenths(10);
         }
 
         public void tsbMoveBack30Sec_Click(object sender, EventArgs e)
         {
-            MoveMilliSeconds(-300);
+            MoveTenths(-300);
         }
 
         public void tsbMoveForward30Sec_Click(object sender, EventArgs e)
         {
-            MoveMilliSeconds(300);
+            MoveTenths(300);
         }
 
         public void tsbMoveBack3Min_Click(object sender, EventArgs e)
         {
-            MoveMilliSeconds(-1800);
+            MoveTenths(-1800);
         }
 
         public void tsbMoveForward3Min_Click(object sender, EventArgs e)
         {
-            MoveMilliSeconds(1800);
+            MoveTenths(1800);
         }
 
         private void mskPos_KeyDown(object sender, KeyEventArgs e)
@@ -446,7 +446,7 @@ namespace VideoCutterJoinerExpert
             if (e.KeyCode == Keys.Return)
             {
                 // The typed text is turned into a position only when Enter is pressed.
-                msPosition.Value = CUtils.TimeToMilliSecs(mskPos.Text);
+                msPosition.Value = CUtils.TimeTextToTenths(mskPos.Text);
                 SeekPosition();
             }
         }

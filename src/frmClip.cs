@@ -55,7 +55,7 @@ namespace VideoCutterJoinerExpert
             {
                 c39b180f3ddafae89406c1a17af427973 = 0;
                 c570381bc679e406c79fb69ba1e8a31f6.Clear();
-                c570381bc679e406c79fb69ba1e8a31f6.Add(new SegmentPlay { StartSecs = msPosition.Value, EndSecs = msPosition.Maximum });
+                c570381bc679e406c79fb69ba1e8a31f6.Add(new SegmentPlay { StartTenths = msPosition.Value, EndTenths = msPosition.Maximum });
             }
             if (c80091ac9906d660ef342f9d3c68cd8d7 == MediaState.Paused && PlayerRunning)
             {
@@ -158,7 +158,7 @@ namespace VideoCutterJoinerExpert
 
         private void updateTextBoxTimeDisplayFromPostion()
         {
-            mskPos.Text = HelperFunctions.SecondsToTimeMS(msPosition.Value);
+            mskPos.Text = HelperFunctions.TenthsToTimeText(msPosition.Value);
             cd04100cc56d55876963aebc180141e3b.Text = " / " + cf02982b8a80dbd30c4381d209b2a4a63;
         }
 
@@ -197,7 +197,7 @@ namespace VideoCutterJoinerExpert
                         {
                             // In single-segment play, reaching the segment end calls
                             // mediaPlayStart again.
-                            if (c570381bc679e406c79fb69ba1e8a31f6[c39b180f3ddafae89406c1a17af427973].EndSecs <= msPosition.Value)
+                            if (c570381bc679e406c79fb69ba1e8a31f6[c39b180f3ddafae89406c1a17af427973].EndTenths <= msPosition.Value)
                             {
                                 mediaPlayStart(null, null);
                             }
@@ -205,13 +205,13 @@ namespace VideoCutterJoinerExpert
                         else if (c80091ac9906d660ef342f9d3c68cd8d7 == MediaState.Repeating)
                         {
                             // In preview, reaching the segment end moves on to the next segment.
-                            if (c570381bc679e406c79fb69ba1e8a31f6[c39b180f3ddafae89406c1a17af427973].EndSecs <= msPosition.Value)
+                            if (c570381bc679e406c79fb69ba1e8a31f6[c39b180f3ddafae89406c1a17af427973].EndTenths <= msPosition.Value)
                             {
                                 playNextSegment();
                             }
                         }
 
-                        mskPos.Text = HelperFunctions.SecondsToTimeMS(msPosition.Value);
+                        mskPos.Text = HelperFunctions.TenthsToTimeText(msPosition.Value);
                         cd04100cc56d55876963aebc180141e3b.Text = " / " + cf02982b8a80dbd30c4381d209b2a4a63;
                     }
                     else
@@ -257,9 +257,9 @@ namespace VideoCutterJoinerExpert
 
         /// <summary>
         /// Replaces the play list with a single segment. The position is set before starting, so
-        /// playback begins at startsecs.
+        /// playback begins at startTenths.
         /// </summary>
-        public void PlaySegment(int startsecs, int endsecs)
+        public void PlaySegment(int startTenths, int endTenths)
         {
             mediaStop(null, null);
             c39b180f3ddafae89406c1a17af427973 = 0;
@@ -267,11 +267,11 @@ namespace VideoCutterJoinerExpert
             c570381bc679e406c79fb69ba1e8a31f6.Add(
                 new SegmentPlay
                 {
-                    StartSecs = startsecs,
-                    EndSecs = endsecs
+                    StartTenths = startTenths,
+                    EndTenths = endTenths
                 });
 
-            msPosition.Value = startsecs;
+            msPosition.Value = startTenths;
             mediaPlayStart(null, null);
             // Assigned after the start call, so Playing is the state left in place.
             c80091ac9906d660ef342f9d3c68cd8d7 = MediaState.Playing;
@@ -287,7 +287,7 @@ namespace VideoCutterJoinerExpert
             if (c39b180f3ddafae89406c1a17af427973 < c570381bc679e406c79fb69ba1e8a31f6.Count)
             {
                 mediaStop(null, null);
-                msPosition.Value = c570381bc679e406c79fb69ba1e8a31f6[c39b180f3ddafae89406c1a17af427973].StartSecs;
+                msPosition.Value = c570381bc679e406c79fb69ba1e8a31f6[c39b180f3ddafae89406c1a17af427973].StartTenths;
 
                 mediaPlayStart(null, null);
                 c80091ac9906d660ef342f9d3c68cd8d7 = MediaState.Repeating;
@@ -323,8 +323,8 @@ namespace VideoCutterJoinerExpert
                 c570381bc679e406c79fb69ba1e8a31f6.Add(
                     new SegmentPlay
                     {
-                        StartSecs = segments[i].RangeStart,
-                        EndSecs = segments[i].RangeEnd
+                        StartTenths = segments[i].RangeStart,
+                        EndTenths = segments[i].RangeEnd
                     });
             }
 
@@ -431,21 +431,21 @@ namespace VideoCutterJoinerExpert
                     // point is used. For "ID_LENGTH=125.48" this gives 125 seconds and 4 tenths:
                     // total 1254, LengthIMSecs 400, shown as 00:02:05.4.
                     int intSeconds = int.Parse(val.Substring(0, nSep));
-                    int intMiliSec = int.Parse(val.Substring(nSep + 1, 1));
-                    int total = intSeconds*10 + intMiliSec;
+                    int intTenth = int.Parse(val.Substring(nSep + 1, 1));
+                    int total = intSeconds*10 + intTenth;
 
-                    LengthTotalMSecs = total;
+                    LengthTotalTenths = total;
                     LengthISecs = intSeconds;
-                    LengthIMSecs = intMiliSec*100;
+                    LengthIMSecs = intTenth*100;
 
                     secs = total;
 
                     msPosition.Value = 0;
                     msPosition.Maximum = total;
 
-                    var ts = new TimeSpan(0, 0, 0, intSeconds, intMiliSec*100);
+                    var ts = new TimeSpan(0, 0, 0, intSeconds, intTenth*100);
                     cf02982b8a80dbd30c4381d209b2a4a63 = ts.Hours.ToString("D2") + ":" + ts.Minutes.ToString("D2") + ":" +
-                                        ts.Seconds.ToString("D2") + "." + intMiliSec;
+                                        ts.Seconds.ToString("D2") + "." + intTenth;
                 }
 
                 if (!process.HasExited)
@@ -462,13 +462,13 @@ namespace VideoCutterJoinerExpert
 
                 filepath = path;
 
-                mskPos.Text = HelperFunctions.SecondsToTimeMS(LengthIMSecs);
+                mskPos.Text = HelperFunctions.TenthsToTimeText(LengthIMSecs);
                 cd04100cc56d55876963aebc180141e3b.Text = " / " + cf02982b8a80dbd30c4381d209b2a4a63;
 
 
-                msPosition.Maximum = LengthTotalMSecs;
+                msPosition.Maximum = LengthTotalTenths;
 
-                msPosition.LengthSecs = LengthTotalMSecs;
+                msPosition.LengthTenths = LengthTotalTenths;
                 stopThumbnailCreation(null, null);
                 mskPos.Text = "00:00:00.0";
                 cd04100cc56d55876963aebc180141e3b.Text = " / " + cf02982b8a80dbd30c4381d209b2a4a63;

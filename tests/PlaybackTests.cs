@@ -26,7 +26,7 @@ namespace VideoCutter.Tests
                 Ui.Click(null, "tsbMoveForward1Sec_Click");
                 Assert.Equal(10, form.msPosition.Value);
                 Assert.Equal("00:00:01.0", form.mskPos.Text);
-                Ui.Click(null, "tsbMoveForwardMsec_Click");
+                Ui.Click(null, "tsbMoveForwardTenth_Click");
                 Assert.Equal(11, form.msPosition.Value);
                 Ui.Click(null, "tsbMoveForward3Min_Click");
                 Assert.Equal(100, form.msPosition.Value);
@@ -92,7 +92,7 @@ namespace VideoCutter.Tests
         {
             List<string> plays = new List<string>();
             foreach (SegmentPlay play in Ui.Get<List<SegmentPlay>>(form, "c570381bc679e406c79fb69ba1e8a31f6"))
-                plays.Add(play.StartSecs + "-" + play.EndSecs);
+                plays.Add(play.StartTenths + "-" + play.EndTenths);
             return plays;
         }
 
