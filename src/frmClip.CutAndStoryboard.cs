@@ -71,7 +71,7 @@ namespace VideoCutterJoinerExpert
                 string line;
                 string lastline = "";
                 bool gotTime = false;
-                int tmlStart = tml;
+                int progressTenthsStart = progressTenths;
 
                 // The converter writes its status to standard error, so the process must be
                 // started with that stream redirected. ReadLine also splits on a bare carriage
@@ -103,10 +103,10 @@ namespace VideoCutterJoinerExpert
                             int v2 = int.Parse(timepart.Substring(9, 1));
                             // Progress is counted in tenths of a second and added to the count
                             // held at the start of this pass. Example: "time=00:01:05.37 " gives
-                            // 65 s and tenth digit 3, so tml = tmlStart + 653.
-                            tml = tmlStart + (v * 10 + v2);
+                            // 65 s and tenth digit 3, so progressTenths = progressTenthsStart + 653.
+                            progressTenths = progressTenthsStart + (v * 10 + v2);
 
-                            backgroundWorkerConvert.ReportProgress(0, tml);
+                            backgroundWorkerConvert.ReportProgress(0, progressTenths);
                         }
                         catch
                         {
@@ -431,7 +431,7 @@ namespace VideoCutterJoinerExpert
                  gr.JoinArgs = arguments;
             }
             
-            MR = gr;
+            LastCutArgs = gr;
             return gr;
         }
 
@@ -592,7 +592,7 @@ namespace VideoCutterJoinerExpert
             CurrentCutMode = CutMode.Exclude;
             tsbtnClipExcludeMode.BackColor = Color.FromArgb(192, 192, 255);
             tsbtnClipIncludeMode.BackColor = Color.Transparent;
-            toolStripButtonSpecifySave.BackColor = Color.Transparent;
+            tsbtnClipSilenceMode.BackColor = Color.Transparent;
         }
 
         private void tsbtnClipIncludeMode_Click(object sender, EventArgs e)
@@ -600,13 +600,13 @@ namespace VideoCutterJoinerExpert
             CurrentCutMode = CutMode.Incude;
             tsbtnClipIncludeMode.BackColor = Color.FromArgb(192, 192, 255);
             tsbtnClipExcludeMode.BackColor = Color.Transparent;
-            toolStripButtonSpecifySave.BackColor = Color.Transparent;
+            tsbtnClipSilenceMode.BackColor = Color.Transparent;
         }
 
-        private void toolStripButtonSpecifySave_Click(object sender, EventArgs e)
+        private void tsbtnClipSilenceMode_Click(object sender, EventArgs e)
         {
             CurrentCutMode = CutMode.Silence;
-            toolStripButtonSpecifySave.BackColor = Color.FromArgb(192, 192, 255);
+            tsbtnClipSilenceMode.BackColor = Color.FromArgb(192, 192, 255);
             tsbtnClipIncludeMode.BackColor = Color.Transparent;
             tsbtnClipExcludeMode.BackColor = Color.Transparent;
         }

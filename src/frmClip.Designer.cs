@@ -72,7 +72,7 @@ namespace VideoCutterJoinerExpert
             tsbtnClipIncludeMode = ToolButton("Include", tsbtnClipIncludeMode_Click);
             tsbtnClipIncludeMode.BackColor = Color.FromArgb(192, 192, 255);
             tsbtnClipExcludeMode = ToolButton("Exclude", tsbtnClipExcludeMode_Click);
-            toolStripButtonSpecifySave = ToolButton("Silence", toolStripButtonSpecifySave_Click);
+            tsbtnClipSilenceMode = ToolButton("Silence", tsbtnClipSilenceMode_Click);
             c792aaf892738120994403d9ebd54e9aa = new ToolStripDropDownButton(CUtils.Translate("Priority"));
             c0d72ab28b0e97959ce63d41ce9703d39 = MenuItem("Realtime", tsbPriority_Click);
             c5d82fc4564a0d6664cecd02daa5cbdd4 = MenuItem("High", tsbPriority_Click);
@@ -83,7 +83,7 @@ namespace VideoCutterJoinerExpert
             c792aaf892738120994403d9ebd54e9aa.DropDownItems.AddRange(new ToolStripItem[] {
                 c0d72ab28b0e97959ce63d41ce9703d39, c5d82fc4564a0d6664cecd02daa5cbdd4, c8d3df74cd414a1c74d432164c6b6729f,
                 c263d866c3d123dedb7136d6d449b4252, ce0c231fd5292e458b2ac87fcfbf80c83, cccbe310e021a9318757c3d3cc6c26fbd });
-            // The order is the one btnOpenNewOutputFile reads.
+            // The order is the one RunWhenFinishedAction reads.
             c23a0976a6e40f994793b80e589061d31 = new ToolStripDropDownButton(CUtils.Translate("When Finished"));
             foreach (string action in new[] { "Shut Down", "Sleep", "Hibernate", "Log Off", "Lock", "Restart",
                                               "Exit Program", "Show Output in Explorer", "Do Nothing" })
@@ -92,7 +92,7 @@ namespace VideoCutterJoinerExpert
             }
             toolStrip1.Items.AddRange(new ToolStripItem[] {
                 ToolButton("Open", buttonOpenClick), c6fb6c6ecba52ca8a7f5a08bad2ce0afc, cfbe741092dde0ac17e292fef8bc9131e,
-                new ToolStripSeparator(), tsbtnClipIncludeMode, tsbtnClipExcludeMode, toolStripButtonSpecifySave,
+                new ToolStripSeparator(), tsbtnClipIncludeMode, tsbtnClipExcludeMode, tsbtnClipSilenceMode,
                 new ToolStripSeparator(), c792aaf892738120994403d9ebd54e9aa, c23a0976a6e40f994793b80e589061d31,
                 new ToolStripSeparator(), ToolButton("About", tsbAbout_Click), ToolButton("Minimize to Tray", tsbMinimizeToTray_Click) });
 
@@ -295,7 +295,7 @@ namespace VideoCutterJoinerExpert
         private ToolStripButton cfbe741092dde0ac17e292fef8bc9131e;
         internal ToolStripButton tsbtnClipIncludeMode;
         internal ToolStripButton tsbtnClipExcludeMode;
-        internal ToolStripButton toolStripButtonSpecifySave;
+        internal ToolStripButton tsbtnClipSilenceMode;
         private ToolStripDropDownButton c792aaf892738120994403d9ebd54e9aa;
         private ToolStripMenuItem c0d72ab28b0e97959ce63d41ce9703d39;
         private ToolStripMenuItem c5d82fc4564a0d6664cecd02daa5cbdd4;

@@ -78,10 +78,10 @@ namespace VideoCutterJoinerExpert
         internal ConverterProcess nextProcess = new ConverterProcess();
         private ProcessPriority processPriority = ProcessPriority.Normal;
         internal string alloutput = "";
-        private int tml;
+        private int progressTenths;
         internal List<string> AllTempFiles = new List<string>();
         internal string FirstOutputFile;
-        internal GetCutArgsResult MR;
+        internal GetCutArgsResult LastCutArgs;
 
         // The storyboard's thread.
         private Thread thumbnailThread;
@@ -110,8 +110,8 @@ namespace VideoCutterJoinerExpert
 
         private int cc0d07ef6204e7bcfa038494491f8d20f
         {
-            get { return tml; }
-            set { tml = value; }
+            get { return progressTenths; }
+            set { progressTenths = value; }
         }
 
         private List<string> cfd010e4b7b4e45d5b746e20ea2a2188c

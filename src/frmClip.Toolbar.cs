@@ -146,7 +146,7 @@ namespace VideoCutterJoinerExpert
                 // action is invoked before the message is shown.
                 if (c71849b9939bcd5cf20eaf497ddcf8d14 == false)
                 {
-                    btnOpenNewOutputFile();
+                    RunWhenFinishedAction();
                     if (c5336cf33dc45db67322ff92b4e3bc0e6 != string.Empty)
                     {
                         frmError f = new frmError(CUtils.Translate("Operation completed with Errors !"), c5336cf33dc45db67322ff92b4e3bc0e6);
@@ -559,7 +559,7 @@ namespace VideoCutterJoinerExpert
         /// Reordering the menu changes which action runs. The loop stops before the last item, and
         /// if nothing is checked the index stays -1 and no action runs.
         /// </summary>
-        private void btnOpenNewOutputFile()
+        private void RunWhenFinishedAction()
         {
             int i;
             int iSelectedIndex = -1;

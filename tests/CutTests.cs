@@ -47,7 +47,7 @@ namespace VideoCutter.Tests
                 Assert.Equal(3, exclude.ClipArgs.Count);
                 Assert.Contains("-ss 00:00:03.1 -t 1.80", exclude.ClipArgs[1]);
 
-                Ui.Click(null, "toolStripButtonSpecifySave_Click");
+                Ui.Click(null, "tsbtnClipSilenceMode_Click");
                 form.cbkJoinFiles.Checked = true;
                 form.cmbOutputFormat.SelectedItem = "3GP - Mobile Phone Video";
                 GetCutArgsResult silence = (GetCutArgsResult)Ui.Call(form, "getCutArgumentsResult");

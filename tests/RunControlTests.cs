@@ -69,13 +69,13 @@ namespace VideoCutter.Tests
                     ToolStripItemCollection items = Ui.Get<ToolStripDropDownButton>(form, "c23a0976a6e40f994793b80e589061d31").DropDownItems;
                     form.FirstOutputFile = "/videos/clip_cut_1.mp4";
                     Ui.Click(items[8], "tsbWhenFinished_Click");
-                    Ui.Call(form, "btnOpenNewOutputFile");
+                    Ui.Call(form, "RunWhenFinishedAction");
                     Ui.Pump(500);
                     Assert.False(File.Exists(record));
 
                     Ui.Click(items[7], "tsbWhenFinished_Click");
                     Assert.False(((ToolStripMenuItem)items[8]).Checked);
-                    Ui.Call(form, "btnOpenNewOutputFile");
+                    Ui.Call(form, "RunWhenFinishedAction");
                     Assert.True(Ui.PumpUntil(() => File.Exists(record) && File.ReadAllText(record).Length > 0));
                     Assert.Equal("/e, /select, /videos/clip_cut_1.mp4\n", File.ReadAllText(record));
                 }
